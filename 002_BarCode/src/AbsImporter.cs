@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using System.Threading.Tasks;
-using Zenberex.QPYun.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using XFrame.Data;
 using XFrame.Json;
 using XFrame.Util;

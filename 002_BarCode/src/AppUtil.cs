@@ -12,7 +12,7 @@ namespace BarCode
 
     using XFrame.Util;
 
-    using Zenberex.BelreMex.Contract.Data;
+    using Xparts.QPYun.Contract.Data;
 
     /// <summary>
     /// The app util.
@@ -110,6 +110,11 @@ namespace BarCode
                 }
             }
         }
+
+        /// <summary>
+        /// Gets or sets the print report soa url (003: printreport_url of the token login).
+        /// </summary>
+        public static string PrintReportSoaUrl { get; set; }
 
         /// <summary>
         /// Gets the epc soa url.

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.Xml;
-using Zenberex.BelreMex.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using XFrame.Util;
 using System.Windows.Forms;
 using System.IO;

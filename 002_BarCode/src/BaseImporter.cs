@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Zenberex.QPYun.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using XFrame.Data;
 using XFrame.Json;
 using XFrame.Util;

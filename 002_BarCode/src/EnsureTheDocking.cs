@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
-using Zenberex.QPYun.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using XFrame;
 using XFrame.Json;
 using XFrame.Util;
@@ -37,7 +37,7 @@ namespace BarCode
             #region 页面初始化数据
             // Sets the first day of the current month, e.g. on the 17th AddDays(-16).
             this.txtBeginDate.Value = DateTime.Now.AddDays(1 - DateTime.Now.Day);
-            var pay = new DAO.BLLBarCode().GetPaymentAndRoute();
+            var pay = new BLLBarCode().GetPaymentAndRoute();
             if (pay != null && pay.Tables.Count > 0)
             {
                 foreach (DataTable dt in pay.Tables)
@@ -58,7 +58,7 @@ namespace BarCode
                     }
                 }
             }
-            DataTable diliver = new DAO.BLLBarCode().GetDiliverType();
+            DataTable diliver = new BLLBarCode().GetDiliverType();
             if (diliver != null)
             {
                 var dr = diliver.NewRow();
@@ -69,7 +69,7 @@ namespace BarCode
             }
 
 
-            var ddt = new DAO.BLLBarCode().GetDepartment();
+            var ddt = new BLLBarCode().GetDepartment();
             if (ddt != null)
             {
                 var dr = ddt.NewRow();

@@ -1509,11 +1509,11 @@ namespace BarCode
             if (bll.SaveOrder(orderList))
             {
                 BelreMexERPServerCaller caller = new BelreMexERPServerCaller(AppUtil.CurrentRentId, AppUtil.BarCodeSoaUrl);
-                Zenberex.BelreMex.Contract.Data.RequestPacket request = new Zenberex.BelreMex.Contract.Data.RequestPacket("BarCodeAction.UpdateEnsureThe1");
+                Xparts.QPYun.Contract.Data.RequestPacket request = new Xparts.QPYun.Contract.Data.RequestPacket("BarCodeAction.UpdateEnsureThe1");
                 request.SetParameter("bills", XFrame.Json.JsonUtil.ObjectToJson(ids));
                 request.SetParameter("rentid", AppUtil.CurrentRentId);
                 request.SetParameter("chainid", AppUtil.CurrentChainId);
-                Zenberex.BelreMex.Contract.Data.ResponsePacket re = caller.Entrance(request);
+                Xparts.QPYun.Contract.Data.ResponsePacket re = caller.Entrance(request);
                 BtnAdd.Enabled = true;
                 // A non-negative state counts as success. The search is then rerun so the pushed
                 // documents leave or update in the list.

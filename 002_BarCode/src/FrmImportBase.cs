@@ -69,7 +69,7 @@ namespace BarCode
 
       Task.Factory.StartNew(() =>
       {
-        DataSource = this.ExcelToDataTable();
+        DataSource = this.ExcelToTable(loading);
 
         this.Invoke(new Action(() => { loading.Close(); }));
 

@@ -265,7 +265,7 @@ namespace BarCode
 
         private void llSetting_Click(object sender, EventArgs e)
         {
-            FrmSetting frmInput = new FrmSetting();
+            FrmConfig frmInput = new FrmConfig();
             frmInput.ShowDialog();
         }
 

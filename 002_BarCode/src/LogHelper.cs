@@ -48,6 +48,22 @@ namespace BarCode
             return flag;
         }
 
+        /// <summary>
+        /// 保存客户端出错日志到服务器，附带租户信息
+        /// </summary>
+        public static bool WriteServerLog(string log, string action, Exception ex, Client.BELROBEX.Common.TenantContext ctx)
+        {
+            return WriteServerLog(ctx == null ? log : string.Format("{0}[rentid:{1},chainid:{2},userid:{3}]", log, ctx.RentId, ctx.ChainId, ctx.ErpUserId), action, ex);
+        }
+
+        /// <summary>
+        /// 记录到本地日志文件
+        /// </summary>
+        public static void WriteErrorLog(string log, Exception ex)
+        {
+            XFrame.Data.JLogger.Current.Error(log, ex);
+        }
+
         public static ResponsePacket EpcEntrance(RequestPacket request)
         {
             // A missing URL throws here, and WriteServerLog turns that into false.

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Xparts.QPYun.Contract.Data;
+using Client.BELROBEX.BLL;
 using XFrame.Util;
 using Xparts.VCS_SAAS.Common;
 

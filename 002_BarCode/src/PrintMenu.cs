@@ -250,7 +250,7 @@ namespace BarCode
                     return;
                 }
                 BLLBarCode bll = new BLLBarCode();
-                Zenberex.BelreMex.Contract.Data.ResponsePacket response = bll.GetLoginedCompanyInfoWithToken(frmCompanys.SelectXid);
+                Xparts.QPYun.Contract.Data.ResponsePacket response = bll.GetLoginedCompanyInfoWithToken(frmCompanys.SelectXid);
                 if (response.State != 1)
                 {
                     MessageBox.Show(response.Message);

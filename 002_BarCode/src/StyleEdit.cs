@@ -8,6 +8,7 @@ using XFrame;
 using Stimulsoft.Report;
 using System.Data.SqlClient;
 using Xparts.VCS_SAAS.Common;
+using Client.BELROBEX.BLL;
 
 namespace BarCode
 {

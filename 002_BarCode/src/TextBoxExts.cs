@@ -421,9 +421,4 @@ namespace BarCode
             }
         }
     }
-
-    /// <summary>
-    ///  值选定后委托的处理
-    /// </summary>
-    public delegate void ValueSelectedHandle(Object sender, ValueItem vItem);
 }

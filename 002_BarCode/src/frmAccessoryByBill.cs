@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.DirectoryServices;
 using System.Windows.Forms;
-using BarCode.B4.BcGetBill;
 using XFrame.Win.Forms;
 
 namespace BarCode

@@ -11,7 +11,7 @@ using XFrame.Json;
 using XFrame.Win.Forms;
 using XFrame.Util;
 using System.Text;
-using Zenberex.VCS_SAAS.Common;
+using Xparts.VCS_SAAS.Common;
 using XFrame;
 using System.Drawing.Design;
 using BarCode.Styles;

@@ -44,7 +44,7 @@ namespace BarCode
                 DataTable dt = bll.GetReportStyle(CurrentBillType.Code);
                 foreach (DataRow row in dt.Rows)
                 {
-                    cbReportStyle.Items.Add(new ComboxItem { Text = Util._c.ToString(row["reportname"]), Value = Util._c.ToString(row["id"]) });
+                    cbReportStyle.Items.Add(new ComboxItem { Text = XFrame.Util._c.ToString(row["reportname"]), Value = XFrame.Util._c.ToString(row["id"]) });
                 }
             }
             else
@@ -118,7 +118,7 @@ namespace BarCode
             {
                 strWhere.Append(" and upper(v.对象) like '%" + txtObjectName.Text.Trim().Replace("'", "''").ToUpper() + "%'");
             }
-            if (!string.IsNullOrEmpty(Util._c.IfNull(AppUtil.CurrentRentId)))
+            if (!string.IsNullOrEmpty(XFrame.Util._c.IfNull(AppUtil.CurrentRentId)))
             {
                 strWhere.Append(" and v.rentid=" + AppUtil.CurrentRentId);
             }
@@ -138,7 +138,7 @@ namespace BarCode
             }
             gvBill.DataSource = ds.Tables[0];
             DataTable dtCnt = ds.Tables[1];
-            winFormPager1.RecordCount = Util._c.ToInt(dtCnt.Rows[0]["cn"]);
+            winFormPager1.RecordCount = XFrame.Util._c.ToInt(dtCnt.Rows[0]["cn"]);
             winFormPager1.InitPageInfo();
             if (this.gvBill.DataSource != null)
             {
@@ -157,7 +157,7 @@ namespace BarCode
             DataTable dtDetail = gvDetail.DataSource as DataTable;
             if (dtDetail == null)
                 return;
-            string strValue = Util._c.IfNull(cbCntField.SelectedValue);
+            string strValue = XFrame.Util._c.IfNull(cbCntField.SelectedValue);
             switch (CurrentBillType.Code)
             {
                 case "SD":
@@ -168,7 +168,7 @@ namespace BarCode
                             foreach (var item in dtDetail.Rows)
                             {
                                 DataRow dr = (DataRow)item;
-                                dr["打印张数"] = Math.Ceiling(Util._c.ToDecimal(dr["件数"]));
+                                dr["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(dr["件数"]));
                             }
                         }
                         else
@@ -176,12 +176,12 @@ namespace BarCode
                             foreach (var item in dtDetail.Rows)
                             {
                                 DataRow dr = (DataRow)item;
-                                decimal packages = Util._c.ToDecimal(dr["packages"]);
+                                decimal packages = XFrame.Util._c.ToDecimal(dr["packages"]);
                                 if (packages <= 0)
                                 {
                                     packages = 1;
                                 }
-                                dr["打印张数"] = Math.Ceiling(Util._c.ToDecimal(dr["件数"]) / packages);
+                                dr["打印张数"] = Math.Ceiling(XFrame.Util._c.ToDecimal(dr["件数"]) / packages);
                             }
                         }
                     }
@@ -192,7 +192,7 @@ namespace BarCode
 
             if (gvDetail.SelectedRows.Count > 0)
             {
-                decimal cnt = Math.Ceiling(Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
+                decimal cnt = Math.Ceiling(XFrame.Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
                 if (cnt < 0)
                     cnt = 0;
                 nudPrintCnt.Value = cnt;
@@ -249,7 +249,7 @@ namespace BarCode
             {
                 strWhere.Append(" and upper(v.对象) like '%" + txtObjectName.Text.Trim().Replace("'", "''").ToUpper() + "%'");
             }
-            if (!string.IsNullOrEmpty(Util._c.IfNull(AppUtil.CurrentRentId)))
+            if (!string.IsNullOrEmpty(XFrame.Util._c.IfNull(AppUtil.CurrentRentId)))
             {
                 strWhere.Append(" and v.rentid=" + AppUtil.CurrentRentId);
             }
@@ -275,7 +275,7 @@ namespace BarCode
             }
             gvBill.DataSource = ds.Tables[0];
             DataTable dtCnt = ds.Tables[1];
-            winFormPager1.RecordCount = Util._c.ToInt(dtCnt.Rows[0]["cn"]);
+            winFormPager1.RecordCount = XFrame.Util._c.ToInt(dtCnt.Rows[0]["cn"]);
             winFormPager1.InitPageInfo();
             if (sortColumn > 0)
             {
@@ -336,7 +336,7 @@ namespace BarCode
         {
             if (gvDetail.SelectedRows.Count <= 0)
                 return;
-            decimal cnt = Math.Ceiling(Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
+            decimal cnt = Math.Ceiling(XFrame.Util._c.ToDecimal(gvDetail.SelectedRows[0].Cells["打印张数"].Value));
             if (cnt < 0)
                 cnt = 0;
             nudPrintCnt.Value = cnt;
@@ -350,7 +350,7 @@ namespace BarCode
                 MessageBox.Show("请选择样式");
                 return;
             }
-            if (Util._v.IsNull(styleItem))
+            if (XFrame.Util._v.IsNull(styleItem))
                 return;
             Invoke(new Action(() =>
             {

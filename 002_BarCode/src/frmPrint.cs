@@ -6,9 +6,10 @@ using System.Windows.Forms;
 using Stimulsoft.Report;
 using System.IO;
 using Stimulsoft.Report.Dictionary;
+using Client.BELROBEX.BLL;
 using XFrame.Util;
-using Zenberex.QPYun.Contract.Data;
-using Zenberex.VCS_SAAS.Common;
+using Xparts.QPYun.Contract.Data;
+using Xparts.VCS_SAAS.Common;
 
 namespace BarCode
 {
@@ -79,7 +80,7 @@ namespace BarCode
             byte[] reportsByte = new byte[0];
             // An empty REPORTS value keeps reportsByte at zero length, so Load receives an empty
             // buffer rather than a null cast.
-            if (dataRows != null && dataRows.Rows.Count > 0 && !string.IsNullOrEmpty(Zenberex.VCS_SAAS.Common.Utils.ToStr(dataRows.Rows[0]["REPORTS"])))
+            if (dataRows != null && dataRows.Rows.Count > 0 && !string.IsNullOrEmpty(XFrame.Util.Utils.ToStr(dataRows.Rows[0]["REPORTS"])))
             {
                 reportsByte = (byte[])dataRows.Rows[0]["REPORTS"];
             }

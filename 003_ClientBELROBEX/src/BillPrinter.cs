@@ -4,7 +4,7 @@ using System.Text;
 using Zenberex.BelreMex.Contract.Service;
 using System.Windows.Forms;
 using System.Configuration;
-using Zenberex.BelreMex.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using XFrame.Data;
 using XFrame.Util;
 using Stimulsoft.Report;

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Zenberex.QPYun.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using System.Reflection;
 using System.Dynamic;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Zenberex.VCS_SAAS.Common;
+using Xparts.VCS_SAAS.Common;
 using Stimulsoft.Report;
 using BarCode.Common.Util;
 

@@ -193,14 +193,4 @@ namespace BarCode.Entity
         /// </summary>
         public string docType { get; set; }
     }
-
-    /// <summary>
-    /// Holds a column's name, display position and width.
-    /// </summary>
-    public class ColumnItem
-    {
-        public string Name { get; set; }
-        public int DisplayIndex { get; set; }
-        public int Width { get; set; }
-    }
 }

@@ -4,7 +4,7 @@ using Stimulsoft.Report;
 using System;
 using BelreMex.Service.Utils;
 using System.Collections;
-using Zenberex.BelreMex.Contract.Data;
+using Xparts.QPYun.Contract.Data;
 using Zenberex.BelreMex.Contract.Service;
 using XFrame.Data;
 using System.Management;

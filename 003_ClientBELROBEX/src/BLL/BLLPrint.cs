@@ -1,6 +1,9 @@
 using System.Data;
 using Xparts.QPYun.Contract.Data;
-using Client.BELROBEX.ServiceCall;
+using BarCode;
+using BarCode.Util;
+using Client.BELROBEX.Common;
+using Xparts.VCS_SAAS.Common;
 using System.Collections.Generic;
 using XFrame.Util;
 
@@ -8,6 +11,29 @@ namespace Client.BELROBEX.BLL
 {
     public class BLLPrint
     {
+        /// <summary>
+        /// 当前登录的租户（BarCode的配置）
+        /// </summary>
+        private static TenantContext CurrentContext()
+        {
+            return new TenantContext() { RentId = AppUtil.CurrentRentId, ChainId = AppUtil.CurrentChainId, ErpUserId = AppUtil.CurrentUserId };
+        }
+
+        public ResponsePacket GetPrintInfo(string flagId, string docId, string rdlcId, string localversion)
+        {
+            return GetPrintInfo(flagId, docId, rdlcId, localversion, CurrentContext());
+        }
+
+        public ResponsePacket GetPrintInfo(string flagId, string docId, string rdlcId, string localversion, int isview, string parameterId)
+        {
+            return GetPrintInfo(flagId, docId, rdlcId, localversion, CurrentContext(), isview.ToString(), parameterId);
+        }
+
+        public ResponsePacket GetPrintStyle(string rdlcId)
+        {
+            return GetPrintStyle(rdlcId, CurrentContext());
+        }
+
         /// <summary>
         /// 读取打印设置参数的集合
         /// </summary>

@@ -15,7 +15,7 @@ namespace Client.BELROBEX.Forms
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using XFrame.Util;
-    using Zenberex.QPYun.Contract.Data;
+    using Xparts.QPYun.Contract.Data;
     using Stimulsoft.Report;
     using Stimulsoft.Report.Design;
     using Stimulsoft.Report.Viewer;

@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using BarCode.Controls;
+using Stimulsoft.Report;
+using Stimulsoft.Report.Design;
+using Xparts.QPYun.Contract.Data;
+using XFrame.Util;
+
+namespace BarCode
+{
+    /// <summary>
+    /// 条码样式设计：载入样式模板，编辑后保存到服务器
+    /// </summary>
+    public class StyleCodeEdit : Form
+    {
+        private readonly int _id;
+        private readonly string _billType;
+        private readonly StyleInfo _info;
+        private readonly TextBox txtName;
+        private readonly StiDesignerControl designer;
+
+        public event SavedHandle SaveComplated;
+
+        public StyleCodeEdit(int id, string billType, DataTable data)
+        {
+            _id = id;
+            _billType = billType;
+            this.Text = "样式设计";
+            this.Size = new System.Drawing.Size(900, 640);
+            this.StartPosition = FormStartPosition.CenterParent;
+
+            StiReport report = new StiReport();
+            if (data != null)
+            {
+                report.RegData(AppUtil.GenBarCodePrintTable(data));
+            }
+            txtName = new TextBox() { Name = "txtName", Dock = DockStyle.Top };
+            if (id > 0)
+            {
+                DataTable dt = new BLLBarCode().BarCodeStyleInfo(id);
+                if (dt != null && dt.Rows.Count > 0)
+                {
+                    txtName.Text = _c.IfNull(dt.Rows[0]["REPORTNAME"]);
+                    report.Load(dt.Rows[0]["REPORTS"] as byte[] ?? new byte[0]);
+                }
+            }
+            designer = new StiDesignerControl() { Name = "designer", Dock = DockStyle.Fill, Report = report };
+
+            Button btnSave = new Button() { Name = "btnSave", Text = "保存", Dock = DockStyle.Bottom };
+            btnSave.Click += new EventHandler(btnSave_Click);
+            this.Controls.Add(designer);
+            this.Controls.Add(txtName);
+            this.Controls.Add(btnSave);
+        }
+
+        public StyleCodeEdit(StyleInfo info)
+            : this(info.ID, info.BT, info.DataSource)
+        {
+            _info = info;
+            txtName.Text = info.Name;
+            if (info.ReportContent != null && info.ReportContent.Length > 0)
+            {
+                designer.Report.Load(info.ReportContent);
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            string name = txtName.Text.Trim();
+            if (string.IsNullOrEmpty(name))
+            {
+                MessageBox.Show("请输入样式名称！");
+                return;
+            }
+            StyleInfo info = _info ?? new StyleInfo() { Name = name, TypeFlag = _billType, Columns = 1, Enabled = 1 };
+            string content = Encoding.UTF8.GetString(designer.Report.SaveToByteArray());
+            ResponsePacket response = new BLLBarCode().BarCodeStyleSync(_id, name, name, content, AppUtil.CheckTypeno(_billType), 0, _billType, info);
+            MessageBox.Show(response.Message);
+            if (response.State != 1)
+            {
+                return;
+            }
+            DataTable saved = response.GetResultItemValue("table") as DataTable;
+            if (SaveComplated != null && saved != null && saved.Rows.Count > 0)
+            {
+                SaveComplated(saved.Rows[0]);
+            }
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+    }
+}

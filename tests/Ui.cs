@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace BarCode.Tests
+{
+    /// <summary>
+    /// Drives the program's windows as a person would: runs a step on an STA thread and answers every dialog and
+    /// message box that the step shows (the message texts are kept).
+    /// </summary>
+    public sealed class Ui
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Func<Form, bool> _onDialog;
+        private readonly HashSet<Form> _done = new HashSet<Form>();
+
+        private Ui(Func<Form, bool> onDialog)
+        {
+            _onDialog = onDialog;
+        }
+
+        /// <summary>
+        /// Runs the step; onDialog gets each other modal form shown and returns true once it has answered it.
+        /// </summary>
+        public static Ui Run(Action step, Func<Form, bool> onDialog = null)
+        {
+            Ui ui = new Ui(onDialog);
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) => ui.Answer();
+                    timer.Start();
+                    try
+                    {
+                        step();
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.Dispose();
+                    }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromSeconds(60)))
+            {
+                throw new TimeoutException("UI step did not finish; open: " + string.Join(",", ui.Messages));
+            }
+            if (error != null)
+            {
+                throw new Exception("UI step failed", error);
+            }
+            return ui;
+        }
+
+        /// <summary>Finds a control of a form by its name.</summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        /// <summary>Reads a private field of a form (the Designer's controls are private).</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            FieldInfo field = null;
+            while (field == null && type != null)
+            {
+                field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                type = type.BaseType;
+            }
+            return (T)field.GetValue(owner);
+        }
+
+        private void Answer()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || _done.Contains(form))
+                {
+                    continue;
+                }
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    _done.Add(form);
+                    Messages.Add(Field<string>(form, "msgbox_text"));
+                    Field<Button[]>(form, "buttons")[0].PerformClick();
+                }
+                else if (form.Modal && _onDialog != null && _onDialog(form))
+                {
+                    _done.Add(form);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+#!/bin/bash
+# Builds the program and its tests and runs them under Mono in a virtual display, with the ERP stand-in's
+# PostgreSQL database (re)loaded first.
+set -eo pipefail
+cd "$(dirname "$0")/.."
+if ! pg_lsclusters -h 2>/dev/null | grep -q online; then
+    pg_ctlcluster 15 main start
+fi
+bash stubs/erp/load.sh
+dotnet build tests/BarCode.Tests.csproj -nologo -v q
+export MONO_IOMAP=all
+xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe \
+    tests/bin/Debug/net48/BarCode.Tests.dll -parallel none "$@" | tee /tmp/barcode-tests.log
+summary=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' /tmp/barcode-tests.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<< "$summary")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<< "$summary")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<< "$summary")
+echo "tests: $((total - failed - skipped)) passed, $failed failed, $skipped skipped"
