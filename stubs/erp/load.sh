@@ -5,7 +5,7 @@
 set -e
 DIR=$(cd "$(dirname "$0")" && pwd)
 PORT=5432
-DB=erp_standin
+DB=${ERP_DB:-erp_standin}
 export PGCLIENTENCODING=UTF8 PGOPTIONS="-c client_min_messages=warning"
 
 pg()
