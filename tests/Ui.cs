@@ -14,18 +14,20 @@ namespace BarCode.Tests
     public sealed class Ui
     {
         public readonly List<string> Messages = new List<string>();
-        private readonly Func<Form, bool> _onDialog;
+        private readonly Func<Form, Ui, bool> _onDialog;
+        private readonly HashSet<Form> _busy = new HashSet<Form>();
         private readonly HashSet<Form> _done = new HashSet<Form>();
 
-        private Ui(Func<Form, bool> onDialog)
+        private Ui(Func<Form, Ui, bool> onDialog)
         {
             _onDialog = onDialog;
         }
 
         /// <summary>
-        /// Runs the step; onDialog gets each other modal form shown and returns true once it has answered it.
+        /// Runs the step; onDialog gets each other modal form shown (again on each tick, never re-entered) and returns
+        /// true once it has answered it.
         /// </summary>
-        public static Ui Run(Action step, Func<Form, bool> onDialog = null)
+        public static Ui Run(Action step, Func<Form, Ui, bool> onDialog = null)
         {
             Ui ui = new Ui(onDialog);
             Exception error = null;
@@ -95,9 +97,13 @@ namespace BarCode.Tests
                     Messages.Add(Field<string>(form, "msgbox_text"));
                     Field<Button[]>(form, "buttons")[0].PerformClick();
                 }
-                else if (form.Modal && _onDialog != null && _onDialog(form))
+                else if (form.Modal && _onDialog != null && _busy.Add(form))
                 {
-                    _done.Add(form);
+                    if (_onDialog(form, this))
+                    {
+                        _done.Add(form);
+                    }
+                    _busy.Remove(form);
                 }
             }
         }

@@ -5,6 +5,7 @@ namespace BarCode
     using System.Configuration;
     using System.Data;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
 
     using BarCode.Entity;
@@ -542,10 +543,6 @@ namespace BarCode
         {
             try
             {
-                // The in-memory settings are updated first so that getters reading AppSettings see
-                // the new value without reloading the file.
-                ConfigurationManager.AppSettings[key] = value;
-
                 Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 KeyValueConfigurationElement element = config.AppSettings.Settings[key];
                 if (element == null)
@@ -560,6 +557,13 @@ namespace BarCode
                 // This writes the exe's .config file. Any failure, such as a read-only folder,
                 // makes the method return false rather than throw.
                 config.Save();
+
+                // The getters read AppSettings, so the settings are read again from the saved file. Mono
+                // keeps the loaded settings read-only and ignores RefreshSection, so its cached
+                // configuration is dropped as well.
+                ConfigurationManager.RefreshSection("appSettings");
+                object configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+                configSystem?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(configSystem, null);
 
                 return true;
             }

@@ -85,18 +85,6 @@ namespace Stimulsoft.Controls.Win.DotNetBar
             base.RemoveItem(index);
             owner.Rebuild();
         }
-
-        protected override void SetItem(int index, BaseItem item)
-        {
-            base.SetItem(index, item);
-            owner.Rebuild();
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            owner.Rebuild();
-        }
     }
 
     /// <summary>A toolbar: one button per item, left to right.</summary>
