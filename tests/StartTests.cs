@@ -96,5 +96,83 @@ namespace BarCode.Tests
             Ui bad = Ui.Run(() => Assert.Null(Program.CreateMainForm(new[] { "no-such-token", "101" })));
             Assert.Equal(new[] { "登录失败，请重试？" }, bad.Messages);
         }
+
+        private static PrintMenu StartWithToken(int chainId)
+        {
+            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", Encrypt(chainId) });
+            main.Show();
+            return main;
+        }
+
+        private static void Click(PrintMenu main, string name)
+        {
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>()
+                .SelectMany(i => new[] { i }.Concat(i.DropDownItems.Cast<ToolStripItem>()))
+                .First(i => i.Name == name).PerformClick();
+        }
+
+        [Fact]
+        public void SwitchingCompanyAndChainRebuildsChainsAndMenu()
+        {
+            AppUtil.SaveConfig("isTaxControl", "0");
+            Ui.Run(() =>
+            {
+                PrintMenu main = StartWithToken(101);
+                Assert.Contains(main.Menus, m => m.Parameter == "PST");
+                Assert.Contains(main.Menus, m => m.Parameter == "ET");
+
+                Click(main, "tsCompany");
+                Assert.Equal(2, AppUtil.CurrentRentId);
+                Assert.Equal(201, AppUtil.CurrentChainId);
+                Assert.Equal("http://127.0.0.1/erp/2/Hosting/SOADataGeter.svc", ConfigurationManager.AppSettings["BarCode.SOA.URL"]);
+                ComboBox chains = Ui.Field<ComboBox>(main, "ddlChain");
+                Assert.Equal(new[] { 201, 202 }, ((DataTable)chains.DataSource).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["chainid"])));
+                Assert.DoesNotContain(main.Menus, m => m.Parameter == "PST");
+
+                Form child = new Form() { MdiParent = main };
+                child.Show();
+                AppUtil.SaveConfig("isTaxControl", "1");
+                chains.SelectedValue = 202;
+                Assert.Equal(202, AppUtil.CurrentChainId);
+                Assert.True(child.IsDisposed);
+                Assert.DoesNotContain(main.Menus, m => m.Parameter == "ET");
+            }, (form, ui) =>
+            {
+                ListBox companies = Ui.Find<ListBox>(form, "lbxCompanys");
+                if (companies.Items.Count == 0)
+                {
+                    return false;
+                }
+                companies.SelectedValue = 48122;
+                Button ok = Ui.Find<Button>(form, "btnOk");
+                form.BeginInvoke(new Action(() => ok.PerformClick()));
+                return true;
+            });
+            AppUtil.SaveConfig("isTaxControl", "0");
+        }
+
+        [Fact]
+        public void MachineIdAndSettingsFromTheMenuAndTheLoginLink()
+        {
+            Session.SignIn();
+            string before = ConfigurationManager.AppSettings["CntField_Default"];
+            Ui ui = Ui.Run(() =>
+            {
+                PrintMenu main = StartWithToken(101);
+                Click(main, "tsTitle");
+                Click(main, "tsConfig");
+                new FrmLogin().GetType().GetMethod("llSetting_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new FrmLogin(), new object[] { null, EventArgs.Empty });
+            }, (form, run) =>
+            {
+                TextBox count = Ui.Find<TextBox>(form, "txtCntField_Default");
+                count.Text = count.Text == "1" ? "0" : "1";
+                Button save = Ui.Find<Button>(form, "btnSave");
+                form.BeginInvoke(new Action(() => save.PerformClick()));
+                return true;
+            });
+            Assert.Matches("^UUID: .+\nMAC: ", ui.Messages.Single());
+            Assert.Equal(before, ConfigurationManager.AppSettings["CntField_Default"]);
+        }
     }
 }

@@ -60,6 +60,7 @@ namespace BarCode
             }
 
             Button btnSave = new Button();
+            btnSave.Name = "btnSave";
             btnSave.Text = "保存";
             btnSave.Click += new EventHandler(btnSave_Click);
             Button btnCancel = new Button();
