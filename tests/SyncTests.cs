@@ -183,7 +183,7 @@ namespace BarCode.Tests
             Util.ClientInfo client = new Util.ClientInfo();
             string state = "INSERT INTO style_sync (rentid, chainid, userid, mac, uuid, state) VALUES (1, 101, 1, @p0, @p1, @p2)"
                 + " ON CONFLICT (rentid, chainid, userid, mac, uuid) DO UPDATE SET state = @p2 RETURNING state";
-            string file = StyleFile("part", "星河配件标签");
+            string file = StyleFile("div", "星河货架标签");
             File.Delete(file);
             AppUtil.SaveConfig("IsUpload", "1");
             try
@@ -196,7 +196,7 @@ namespace BarCode.Tests
                         return false;
                     }
                     prompts++;
-                    Check(form, "星河配件标签");
+                    Check(form, "星河货架标签");
                     Button button = Ui.Find<Button>(form, "btnDownload");
                     form.BeginInvoke(new Action(() => button.PerformClick()));
                     return true;
@@ -207,7 +207,7 @@ namespace BarCode.Tests
                 Session.Scalar(state, client.GetMacAddress(), client.GenerateMachineId(), 1);
                 Ui.Run(() => Program.CreateMainForm(new[] { Token, "101" }).Show(), download);
                 Assert.Equal(1, prompts);
-                Assert.Contains("title=星河配件标签", File.ReadAllText(file));
+                Assert.Contains("title=星河货架标签", File.ReadAllText(file));
             }
             finally
             {
