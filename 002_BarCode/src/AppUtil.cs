@@ -110,12 +110,38 @@ namespace BarCode
                     return "";
                 }
             }
+
+            set
+            {
+                SaveConfig("BarCode.SOA.URL", value);
+            }
         }
 
         /// <summary>
         /// Gets or sets the print report soa url (003: printreport_url of the token login).
         /// </summary>
         public static string PrintReportSoaUrl { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the data centre's print cluster check failed (003: 1 = failed).
+        /// </summary>
+        public static int IsBak { get; set; }
+
+        /// <summary>
+        /// Gets the data centre soa url (003's name for LorsaNexSoaUrl).
+        /// </summary>
+        public static string XunPeiSoaUrl
+        {
+            get { return LorsaNexSoaUrl; }
+        }
+
+        /// <summary>
+        /// Gets the login token (003's name for LocalToken).
+        /// </summary>
+        public static string Token
+        {
+            get { return LocalToken; }
+        }
 
         /// <summary>
         /// Gets the epc soa url.

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
-using Zenberex.BelreMex.Contract.Service;
+using BarCode.Util;
 using System.Windows.Forms;
 using System.Configuration;
 using Xparts.QPYun.Contract.Data;

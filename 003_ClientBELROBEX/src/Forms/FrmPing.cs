@@ -81,8 +81,8 @@ namespace Client.BELROBEX.Forms
             try
             {
                 // Rounds 0 to 19 test the local stack, and rounds 20 and later test the remote
-                // host.
-                string ip = icount < 20 ? "127.0.0.1" : "login.service.example";
+                // host of appSetting Ping.Host.
+                string ip = icount < 20 ? "127.0.0.1" : System.Configuration.ConfigurationManager.AppSettings["Ping.Host"];
                 PingReply packet = FrmHelper.Ping(ip);
                 if (packet.Status == IPStatus.Success)
                 {

@@ -1,6 +1,7 @@
 namespace Client.BELROBEX.Forms
 {
-    using Client.BELROBEX.AutoGen;
+    using BarCode;
+    using Xparts.VCS_SAAS.Common;
     using Client.BELROBEX.BLL;
     using Client.BELROBEX.Common;
     using Client.BELROBEX.Controls;
