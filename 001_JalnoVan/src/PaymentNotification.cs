@@ -261,9 +261,9 @@ namespace JalnoVan
 						string text11 = StringUtil.StringTruncat(text9, text9.Length - 4, string.Empty);
 						for (int num = 0; num < text11.Length; num++)
 						{
-							// char + int adds the character code and 44 and appends the resulting
-							// number, not the character.
-							text += text11[num] + 44;
+							// Each character is followed by a comma, so the number is spoken digit by
+							// digit.
+							text += text11[num] + ",";
 						}
 						text2 += text11;
 					}
