@@ -36,6 +36,21 @@ namespace BarCode.Tests
             return form;
         }
 
+        /// <summary>Adds a bill template of rent 1 for SS (as StyleEdit saves one); returns its id.</summary>
+        private static string BillTemplate()
+        {
+            return Session.Scalar("INSERT INTO rdlc_styles (rentid, chainid, flagid, reportname, reports) VALUES (1, 101, 'SS', '销售单打印',"
+                + " convert_to(@p0, 'UTF8')) RETURNING id", "title=销售单\nshow=docno,billdate,custname,prodcode,prodname,qty,price,amount\n").ToString();
+        }
+
+        /// <summary>Adds (or replaces) a label template of rent 1 (as a template upload does); returns its id.</summary>
+        internal static int LabelTemplate()
+        {
+            return Convert.ToInt32(Session.Scalar("INSERT INTO rent_print_styles (rentid, chainid, userid, groupkey, groupname, stylename, stylecontent)"
+                + " VALUES (1, 101, 1, 'PA', '配件', '配件条码标签', convert_to(@p0, 'UTF8')) ON CONFLICT (rentid, groupkey, stylename)"
+                + " DO UPDATE SET stylecontent = EXCLUDED.stylecontent RETURNING id", "title=配件条码标签\nshow=prodcode,prodname,汽配云统一二维码\n"));
+        }
+
         private static long PrintQty(int billId)
         {
             return Convert.ToInt64(Session.Scalar("SELECT print_qty FROM bills WHERE id = @p0", billId));
@@ -47,10 +62,11 @@ namespace BarCode.Tests
             long qty = PrintQty(1);
             string printFile = StiReport.LastPrintFile;
             Func<string> viewer = null;
-            Ui.Run(() => StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=1", "confirm=1"));
+            string rdlcId = BillTemplate();
+            Ui.Run(() => StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=" + rdlcId, "confirm=1"));
 
             Assert.Contains("--- 销售单 | page 1/2 | main |", viewer());
-            Assert.Contains("docno=SS20240012\tbilldate=2024-05-06\tobjectname=城东汽修厂\tamount=1280.00", viewer());
+            Assert.Contains("docno=SS20240012\tbilldate=2024-05-06\tcustname=城东汽修厂\tamount=1280.00", viewer());
             Assert.Contains("prodcode=B2002\tprodname=刹车片\tqty=2.00\tprice=600.00\tamount=1200.00", viewer());
             Assert.NotEqual(printFile, StiReport.LastPrintFile);
             Assert.Contains(viewer(), File.ReadAllText(StiReport.LastPrintFile));
@@ -60,11 +76,11 @@ namespace BarCode.Tests
         [Fact]
         public void RemotePrintSendsTheChosenHostAndCopies()
         {
-            Form bill = null;
+            string rdlcId = BillTemplate();
             Ui ui = Ui.Run(() =>
             {
                 Func<string> viewer;
-                bill = StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=1");
+                Form bill = StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=" + rdlcId);
                 // The stand-in printer has no dialog to cancel, so the preview has closed; its remote print button still
                 // does what a click does.
                 BaseItem remote = Ui.Field<StiViewerControl>(bill, "stiViewerControl1").ToolBar.Items["tbRemotePrint"];
@@ -83,7 +99,7 @@ namespace BarCode.Tests
                 return true;
             });
             Assert.Equal(new[] { "已发送到打印主机：前台打印主机" }, ui.Messages);
-            Assert.Equal("00-16-3E-2A-7C-02|3|1|1|SS", Session.Scalar(
+            Assert.Equal("00-16-3E-2A-7C-02|3|" + rdlcId + "|1|SS", Session.Scalar(
                 "SELECT mac || '|' || num || '|' || rdlcid || '|' || billid || '|' || billtype FROM bill_remote_prints ORDER BY id DESC LIMIT 1"));
         }
 
@@ -91,11 +107,12 @@ namespace BarCode.Tests
         public void AMissingTemplateOrBillGivesItsMessage()
         {
             Func<string> viewer;
+            string rdlcId = BillTemplate();
             Ui ui = Ui.Run(() =>
             {
                 StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1");
-                StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=99");
-                StartBill(out viewer, "flagid=SS", "orderid=99", "rdlcid=1");
+                StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=99999");
+                StartBill(out viewer, "flagid=SS", "orderid=99", "rdlcid=" + rdlcId);
             });
             Assert.Equal(new[] { "单据信息不完整,打印样式信息为空,打印失败！", "打印样式不存在！", "单据不存在！" }, ui.Messages);
         }
@@ -103,7 +120,7 @@ namespace BarCode.Tests
         [Fact]
         public void BillPrinterPrintsTheLabelsOfTheXmlRowsRepeatedByCopies()
         {
-            BillPrinter.Print(new BillPrinterData { RentId = 1, ChainId = 101, UserId = 1, RdlcId = 1, ZenberexId = 48121, XmlDatas = LabelXml("A1001", 2, "B2002", 1) });
+            BillPrinter.Print(new BillPrinterData { RentId = 1, ChainId = 101, UserId = 1, RdlcId = LabelTemplate(), ZenberexId = 48121, XmlDatas = LabelXml("A1001", 2, "B2002", 1) });
 
             string[] labels = File.ReadAllLines(StiReport.LastPrintFile).Where(l => l.StartsWith("prodcode=")).ToArray();
             Assert.Equal(new[]

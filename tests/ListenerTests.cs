@@ -110,7 +110,7 @@ namespace BarCode.Tests
 
             string data = new JObject
             {
-                ["RentId"] = 1, ["ChainId"] = 101, ["UserId"] = 1, ["RdlcId"] = 1, ["ZenberexId"] = 48121,
+                ["RentId"] = 1, ["ChainId"] = 101, ["UserId"] = 1, ["RdlcId"] = BillTests.LabelTemplate(), ["ZenberexId"] = 48121,
                 ["XmlDatas"] = BillTests.LabelXml(code, 2, "B2002", 1)
             }.ToString();
             Publish("/queue/print_host_queue", data, otherHost);

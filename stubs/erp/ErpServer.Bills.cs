@@ -1,5 +1,6 @@
-// Stand-in for the maker's ERP SOA and data-centre servers: bill printing (PrintAction print data, print count,
-// remote print), print hosts, rent label templates and the bill-print token sign-in (003 Client.BELROBEX).
+// Stand-in for the maker's ERP SOA and data-centre servers: bill printing (PrintAction print data with the bill
+// templates of rdlc_styles, print count, remote print), print hosts, rent label templates (rent_print_styles) and the
+// bill-print token sign-in (003 Client.BELROBEX).
 using System.Data;
 using Xparts.QPYun.Contract.Data;
 
@@ -21,8 +22,8 @@ namespace ErpStandIn
             return RowItems(table, "登录信息无效！");
         }
 
-        // ERP: template rdlc_id + bill (flag_id = bill type, doc_id) -> report_style (reports, printername,
-        // reportname), main_name/main_data (header), body_name/body_data (lines) and the same two tables as "ds".
+        // ERP: template rdlc_id + bill (flag_id = bill type, doc_id) -> report_style (reportname, reports, editdate),
+        // main_name/main_data (header), body_name/body_data (lines) and the same two tables as "ds".
         [Action("PrintAction.GetPrintInfo")]
         private static ResponsePacket GetPrintInfo(RequestPacket request, int rentId)
         {
@@ -39,7 +40,7 @@ namespace ErpStandIn
         }
 
         // ERP: print by module: moduleid = bill type, cid = bill id, reportid = template -> report_style and
-        // dsReport (header and lines under the template's data-source names).
+        // dsReport (header "main" and lines "body").
         [Action("PrintAction.GetPrintInfoByNew")]
         private static ResponsePacket GetPrintInfoByNew(RequestPacket request, int rentId)
         {
@@ -104,34 +105,34 @@ namespace ErpStandIn
                 Int(request, "rentid"), Int(request, "chainid")));
         }
 
-        // Data centre: one of the rent's label templates -> "table" (id, stylename, style_contrent).
+        // Data centre: one of the rent's label templates -> "table" (id, stylename, style_contrent: the template text).
         [Action("PlatformConfigAction.GetRentPrintStyleByStyleId")]
         private static ResponsePacket GetRentPrintStyleByStyleId(RequestPacket request, int rentId)
         {
-            var table = Query("SELECT id, stylename, style_contrent FROM rent_label_styles WHERE id = @p0 AND rentid = @p1",
+            var table = Query("SELECT id, stylename, convert_from(stylecontent, 'UTF8') AS style_contrent FROM rent_print_styles"
+                + " WHERE id = @p0 AND rentid = @p1",
                 Int(request, "id"), Int(request, "rentid"));
             return table.Rows.Count == 0 ? new ResponsePacket(0, "打印样式不存在！") : Ok("table", table);
         }
 
-        // The template and the bill of one print: report_style and "ds" (header and lines named by the template's
-        // headerdata and bodydata); State 0 when the template or the bill is missing.
+        // The template and the bill of one print: report_style (no row for template id 0: a new template) and "ds"
+        // (header "main", lines "body"); State 0 when the template or the bill is missing.
         private static ResponsePacket BillPrintData(int rentId, string billType, int billId, int rdlcId)
         {
-            var style = Query("SELECT reportname, reports, printername, headerdata, bodydata FROM bill_print_styles"
-                + " WHERE id = @p0 AND rentid = @p1", rdlcId, rentId);
-            if (style.Rows.Count == 0)
+            var style = Query("SELECT reportname, reports, editdate FROM rdlc_styles WHERE id = @p0 AND rentid = @p1", rdlcId, rentId);
+            if (rdlcId > 0 && style.Rows.Count == 0)
             {
                 return new ResponsePacket(0, "打印样式不存在！");
             }
-            var header = Query("SELECT id, docno, to_char(billdate, 'YYYY-MM-DD') AS billdate, objectname, amount FROM bills"
+            var header = Query("SELECT id, docno, to_char(billdate, 'YYYY-MM-DD') AS billdate, custname, amount FROM bills"
                 + " WHERE id = @p0 AND rentid = @p1 AND billtype = @p2", billId, rentId, billType);
             if (header.Rows.Count == 0)
             {
                 return new ResponsePacket(0, "单据不存在！");
             }
             var lines = Query("SELECT lineno, prodcode, prodname, qty, price, amount FROM bill_lines WHERE billid = @p0 ORDER BY lineno", billId);
-            header.TableName = (string)style.Rows[0]["headerdata"];
-            lines.TableName = (string)style.Rows[0]["bodydata"];
+            header.TableName = "main";
+            lines.TableName = "body";
             var ds = new DataSet();
             ds.Tables.Add(header);
             ds.Tables.Add(lines);
