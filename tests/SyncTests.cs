@@ -239,7 +239,7 @@ namespace BarCode.Tests
             Assert.Equal(1L, Session.Scalar("SELECT count(*) FROM rdlc_styles WHERE reportname = '销售单新样式'"));
         }
 
-        [Fact(Skip = "needs PrintAction.GetPrintInfo from the bills stand-in")]
+        [Fact]
         public void StyleEditLoadsAServerTemplateAndSavesItsChanges()
         {
             Session.SignIn();

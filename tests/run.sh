@@ -1,12 +1,14 @@
 #!/bin/bash
 # Builds the program and its tests and runs them under Mono in a virtual display, with the ERP stand-in's
-# PostgreSQL database (re)loaded first.
+# PostgreSQL database (re)loaded and the ActiveMQ broker started first.
 set -eo pipefail
 cd "$(dirname "$0")/.."
 if ! pg_lsclusters -h 2>/dev/null | grep -q online; then
     pg_ctlcluster 15 main start
 fi
 bash stubs/erp/load.sh
+# the MQ tests (tests/ListenerTests.cs) need the ActiveMQ broker with its STOMP connector
+bash stubs/MQ/start-activemq.sh
 dotnet build tests/BarCode.Tests.csproj -nologo -v q
 export MONO_IOMAP=all
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe \
