@@ -156,6 +156,9 @@ namespace BarCode.Tests
         {
             Session.SignIn();
             string before = ConfigurationManager.AppSettings["CntField_Default"];
+            string cached = XFrame.Util.FileUtil.CombinePath(XFrame.Util.EnvironmentUtil.FolderPath4App, "CompiledReports/report-test.cache");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(cached));
+            System.IO.File.WriteAllText(cached, "cached");
             Ui ui = Ui.Run(() =>
             {
                 PrintMenu main = StartWithToken(101);
@@ -167,12 +170,15 @@ namespace BarCode.Tests
             {
                 TextBox count = Ui.Find<TextBox>(form, "txtCntField_Default");
                 count.Text = count.Text == "1" ? "0" : "1";
+                Ui.Find<Button>(form, "btnClearCache").PerformClick();
+                Assert.Equal("0.0 KB", Ui.Find<Label>(form, "lblCache").Text);
                 Button save = Ui.Find<Button>(form, "btnSave");
                 form.BeginInvoke(new Action(() => save.PerformClick()));
                 return true;
             });
             Assert.Matches("^UUID: .+\nMAC: ", ui.Messages.Single());
             Assert.Equal(before, ConfigurationManager.AppSettings["CntField_Default"]);
+            Assert.False(System.IO.File.Exists(cached));
         }
     }
 }

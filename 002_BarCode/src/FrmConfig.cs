@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Windows.Forms;
+using Client.BELROBEX;
+using XFrame.Util;
 
 namespace BarCode
 {
@@ -28,7 +30,14 @@ namespace BarCode
             { "CntField_Default", "默认计数依据" },
         };
 
+        /// <summary>
+        /// 模板缓存目录：编译的标签样式、下载的单据模板
+        /// </summary>
+        private static readonly string[] CacheFolders = { AppUtil.LABEL_MODEL_FOLDER_COMPILED, "ReportStyle" };
+
         private readonly Dictionary<string, TextBox> _boxes = new Dictionary<string, TextBox>();
+
+        private readonly Label lblCache;
 
         public FrmConfig()
         {
@@ -59,6 +68,23 @@ namespace BarCode
                 tlpMain.Controls.Add(txt, 1, i);
             }
 
+            lblCache = new Label();
+            lblCache.Name = "lblCache";
+            lblCache.AutoSize = true;
+            lblCache.Anchor = AnchorStyles.Left;
+            ShowCacheSize();
+            Button btnClearCache = new Button();
+            btnClearCache.Name = "btnClearCache";
+            btnClearCache.Text = "清除缓存";
+            btnClearCache.AutoSize = true;
+            btnClearCache.Click += new EventHandler(btnClearCache_Click);
+            FlowLayoutPanel pnlCache = new FlowLayoutPanel();
+            pnlCache.AutoSize = true;
+            pnlCache.Controls.Add(lblCache);
+            pnlCache.Controls.Add(btnClearCache);
+            tlpMain.Controls.Add(new Label() { Text = "模板缓存：", AutoSize = true, Anchor = AnchorStyles.Right }, 0, SettingKeys.GetLength(0));
+            tlpMain.Controls.Add(pnlCache, 1, SettingKeys.GetLength(0));
+
             Button btnSave = new Button();
             btnSave.Name = "btnSave";
             btnSave.Text = "保存";
@@ -70,11 +96,30 @@ namespace BarCode
             pnlTools.AutoSize = true;
             pnlTools.Controls.Add(btnSave);
             pnlTools.Controls.Add(btnCancel);
-            tlpMain.Controls.Add(pnlTools, 1, SettingKeys.GetLength(0));
+            tlpMain.Controls.Add(pnlTools, 1, SettingKeys.GetLength(0) + 1);
 
             this.Controls.Add(tlpMain);
             this.AcceptButton = btnSave;
             this.CancelButton = btnCancel;
+        }
+
+        private void ShowCacheSize()
+        {
+            long length = 0;
+            foreach (string folder in CacheFolders)
+            {
+                length += FileHelper.GetDirectoryLength(FileUtil.CombinePath(EnvironmentUtil.FolderPath4App, folder));
+            }
+            lblCache.Text = string.Format("{0:0.0} KB", length / 1024.0);
+        }
+
+        private void btnClearCache_Click(object sender, EventArgs e)
+        {
+            foreach (string folder in CacheFolders)
+            {
+                FileHelper.ClearCacheAllFiles(FileUtil.CombinePath(EnvironmentUtil.FolderPath4App, folder));
+            }
+            ShowCacheSize();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
