@@ -109,7 +109,7 @@ namespace BarCode
                 condtions["endt"] = txtEndDate.Text.Trim();
             // The filter sends the combo's index, not its value. Each index is the value plus one
             // because of the leading blank item, e.g. 销售退货单 has value 1 and sends "2".
-            if (_c.ToInt(ddlTransactiontype.SelectedValue) > 0)
+            if (ddlTransactiontype.SelectedIndex > 0)
                 condtions["dnotype"] = ddlTransactiontype.SelectedIndex.ToString();//传索引 
             if (txtDocno.Text.Trim() != "")
                 condtions["docno"] = txtDocno.Text.Trim();

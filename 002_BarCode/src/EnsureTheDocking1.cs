@@ -1144,10 +1144,10 @@ namespace BarCode
             {
                 requestParam["endt"] = txtEndDate.Text.Trim();
             }
-            if (ddlTransactiontype.SelectedValue.ToInt() > 0)
+            if (ddlTransactiontype.SelectedIndex > 0)
             {
-                // The index is sent rather than the value. This works only because the list order
-                // puts each type at the index equal to its value, with the blank item at 0.
+                // The index is sent rather than the value. The blank item is at 0, so each type's
+                // index is its value plus one.
                 requestParam["dnotype"] = ddlTransactiontype.SelectedIndex.ToString();
             }
             if (txtDocno.Text.Trim() != "")
