@@ -76,52 +76,52 @@ namespace BarCode.Forms
                 this.Close();
                 return;
             }
-            DBHelper h = new DBHelper(DbProvider.Mssql, AppUtil.EnsuretheDBSetting.ToString());
-            //检查是否存在 tab_hastax.billdate 字段
-            var billdateExistsSql = @"SELECT 1  FROM syscolumns sc
+            try
+            {
+                DBHelper h = new DBHelper(DbProvider.Mssql, AppUtil.EnsuretheDBSetting.ToString());
+                //检查是否存在 tab_hastax.billdate 字段
+                var billdateExistsSql = @"SELECT 1  FROM syscolumns sc
     INNER JOIN sysobjects so ON sc.id = so.id
     WHERE so.name = 'tab_hastax'
     AND sc.name = 'billdate'
     AND so.xtype = 'u'";
-            // Returns 1 only when the table has a billdate column; any other result, including no
-            // row, means the column is absent and the shorter query is used.
-            int tab_haxtaxBillDateExists = _c.ToInt(h.ExecuteScalar(billdateExistsSql));
+                // Returns 1 only when the table has a billdate column; any other result, including no
+                // row, means the column is absent and the shorter query is used.
+                int tab_haxtaxBillDateExists = _c.ToInt(h.ExecuteScalar(billdateExistsSql));
 
-            var selectSql = string.Format(@"select t.xtlsh,t.xsdh,t.khdm,t.tax_number,t.syncState,t.invoiceamt,SUBSTRING(t.xsdh,1,2) orderType from tab_hastax t 
+                var selectSql = string.Format(@"select t.xtlsh,t.xsdh,t.khdm,t.tax_number,t.syncState,t.invoiceamt,SUBSTRING(t.xsdh,1,2) orderType from tab_hastax t 
 where t.syncState<>1 and SUBSTRING(t.xsdh,1,2)<>'RS' and SUBSTRING(t.xsdh,1,2)<>'SE' and isnull(t.tax_number,'')<>'' and isnull(t.xsdh,'')<>'' ");
 
-            if (tab_haxtaxBillDateExists == 1)
-            {
-                // Style 120 renders billdate as "yyyy-mm-dd hh:mi:ss" text, so the value sent
-                // upstream does not depend on the client's locale.
-                selectSql = string.Format(@"select t.xtlsh,t.xsdh,t.khdm,t.tax_number,t.syncState,t.invoiceamt,SUBSTRING(t.xsdh,1,2) orderType
+                if (tab_haxtaxBillDateExists == 1)
+                {
+                    // Style 120 renders billdate as "yyyy-mm-dd hh:mi:ss" text, so the value sent
+                    // upstream does not depend on the client's locale.
+                    selectSql = string.Format(@"select t.xtlsh,t.xsdh,t.khdm,t.tax_number,t.syncState,t.invoiceamt,SUBSTRING(t.xsdh,1,2) orderType
 ,CONVERT(varchar, t.billdate, 120) as billdate from tab_hastax t 
 where t.syncState<>1 and SUBSTRING(t.xsdh,1,2)<>'RS' and SUBSTRING(t.xsdh,1,2)<>'SE' and isnull(t.tax_number,'')<>'' and isnull(t.xsdh,'')<>'' ");
-            }
+                }
 
 
-            int pagesize = 20;
-            int pagecount = 0;
+                int pagesize = 20;
+                int pagecount = 0;
 
-            var dt = h.ExecuteDataTable(selectSql);
-            if (dt == null || dt.Rows.Count == 0)
-            {
-                MessageBox.Show("没有需要同步的数据！");
-                this.Close();
-                return;
-            }
-            ResultRefresh("开始同步......");
-            Application.DoEvents();
+                var dt = h.ExecuteDataTable(selectSql);
+                if (dt == null || dt.Rows.Count == 0)
+                {
+                    MessageBox.Show("没有需要同步的数据！");
+                    this.Close();
+                    return;
+                }
+                ResultRefresh("开始同步......");
+                Application.DoEvents();
 
-            Rcount = dt.Rows.Count;
-            // Counts pages by rounding up. With 41 rows and a page size of 20, 41/20 = 2.05 gives
-            // 3 pages.
-            var intA = Convert.ToDouble(Rcount) / Convert.ToDouble(pagesize);
-            pagecount = (int)(Math.Ceiling(intA));
-            progressBar1.Maximum = Rcount;
+                Rcount = dt.Rows.Count;
+                // Counts pages by rounding up. With 41 rows and a page size of 20, 41/20 = 2.05 gives
+                // 3 pages.
+                var intA = Convert.ToDouble(Rcount) / Convert.ToDouble(pagesize);
+                pagecount = (int)(Math.Ceiling(intA));
+                progressBar1.Maximum = Rcount;
 
-            try
-            {
                 for (int i = 0; i < pagecount; i++)
                 {
                     var ls = new List<Dictionary<string, object>>();

@@ -77,29 +77,29 @@ namespace BarCode.Forms
                 this.Close();
                 return;
             }
-            DBHelper dbHelper = new DBHelper(DbProvider.MsSql, AppUtil.EnsuretheDBSetting1.ToString());
-            // Each row is one distinct tax number that is not yet synced for the current rent and
-            // chain. Detail lines are fetched per tax number below.
-            string sql = string.Format("select distinct tax_number from tab_taxbill where syncState<>1 and isnull(tax_number,'')<>'' and rid={0} and cid={1}  and docid>0 and doctype<>''  and xsdh<>''", AppUtil.CurrentRentId, AppUtil.CurrentChainId);
-            DataTable dtExecute = dbHelper.ExecuteDataTable(sql);
-            if (dtExecute == null || dtExecute.Rows.Count == 0)
-            {
-                MessageBox.Show("没有需要同步的数据！");
-                this.Close();
-                return;
-            }
-            int batchCount = 10;
-            int batchTimes = 0;
-            ResultRefresh("开始同步......");
-            Application.DoEvents();
-            Rcount = dtExecute.Rows.Count;
-            double pageRatio = (double) Rcount / (double) batchCount;
-            // Rounds up, so a partial last batch still runs. For example, 23 tax numbers give 2.3,
-            // which rounds to 3 batches of 10, 10 and 3.
-            batchTimes = (int)Math.Ceiling(pageRatio);
-            progressBar1.Maximum = Rcount < batchCount ? batchCount : Rcount;
             try
             {
+                DBHelper dbHelper = new DBHelper(DbProvider.MsSql, AppUtil.EnsuretheDBSetting1.ToString());
+                // Each row is one distinct tax number that is not yet synced for the current rent and
+                // chain. Detail lines are fetched per tax number below.
+                string sql = string.Format("select distinct tax_number from tab_taxbill where syncState<>1 and isnull(tax_number,'')<>'' and rid={0} and cid={1}  and docid>0 and doctype<>''  and xsdh<>''", AppUtil.CurrentRentId, AppUtil.CurrentChainId);
+                DataTable dtExecute = dbHelper.ExecuteDataTable(sql);
+                if (dtExecute == null || dtExecute.Rows.Count == 0)
+                {
+                    MessageBox.Show("没有需要同步的数据！");
+                    this.Close();
+                    return;
+                }
+                int batchCount = 10;
+                int batchTimes = 0;
+                ResultRefresh("开始同步......");
+                Application.DoEvents();
+                Rcount = dtExecute.Rows.Count;
+                double pageRatio = (double) Rcount / (double) batchCount;
+                // Rounds up, so a partial last batch still runs. For example, 23 tax numbers give 2.3,
+                // which rounds to 3 batches of 10, 10 and 3.
+                batchTimes = (int)Math.Ceiling(pageRatio);
+                progressBar1.Maximum = Rcount < batchCount ? batchCount : Rcount;
                 //1.循环10次同步一次并更新状态
                 const string detailSql = "SELECT [id]\r\n                                                              ,[xtlsh]\r\n                                                              ,[rid]\r\n                                                              ,[cid]\r\n                                                              ,[xsdh]\r\n                                                              ,[khmc]\r\n                                                              ,[tax_number]\r\n                                                              ,[invoiceamt]\r\n                                                              ,CONVERT(varchar, billdate, 120) as billdate\r\n                                                              ,[iscpy]    \r\n                                                              ,[docid]\r\n                                                              ,[doctype]\r\n                                                              ,[docdetailid]\r\n                                                              ,[prodid]\r\n                                                              ,[qty]\r\n                                                              ,[price]\r\n                                                              ,[taxrate]\r\n                                                              ,[taxtype]\r\n                                                              ,[tlamt]\r\n                                                          FROM [tab_taxbill] where  tax_number='{0}' and docid>0 and doctype<>''  and xsdh<>''";
 
