@@ -146,7 +146,7 @@ namespace BarCode
                 return;
             }
             BLLBarCode bll = new BLLBarCode();
-            dataGridView1.DataSource = bll.GetBarCodeDetailInFo("PA", strTable, "", "", 1, 99999);            
+            dataGridView1.DataSource = bll.GetBarCodeDetailInFo("PA", strTable, "", "", 1, 99999)?.Tables[0];
             this.BtnSerch.Enabled = true;
         }
 

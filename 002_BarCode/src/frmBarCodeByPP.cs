@@ -259,7 +259,7 @@ namespace BarCode {
             else
                 sql = " and v.mid=" + sql;
 
-            string where = sql + "and v.rentid='" + AppUtil.CurrentRentId + "'and v.chainid='" + AppUtil.CurrentChainId.ToString() + "' ";
+            string where = sql + " and v.rentid='" + AppUtil.CurrentRentId + "'and v.chainid='" + AppUtil.CurrentChainId.ToString() + "' ";
             if (!string.IsNullOrEmpty(prodCode)) {
                 where += " and v.配件编码 like '%" + prodCode.Replace("'", "''") + "%'";
             }
@@ -449,6 +449,15 @@ namespace BarCode {
                 chk.DataPropertyName = "ids";
                 gvDetail.Columns.Insert(0, chk);
 
+            }
+            // 单行打印按钮（gvDetail_CellContentClick）
+            if (!gvDetail.Columns.Contains("gvOption")) {
+                DataGridViewButtonColumn btn = new DataGridViewButtonColumn();
+                btn.HeaderText = "打印";
+                btn.Name = "gvOption";
+                btn.Text = "打印";
+                btn.UseColumnTextForButtonValue = true;
+                gvDetail.Columns.Add(btn);
             }
         }
 

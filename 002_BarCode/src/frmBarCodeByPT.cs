@@ -463,6 +463,16 @@ namespace BarCode
                 chk1.DataPropertyName = "ids";
                 this.gvDetail.Columns.Insert(0, chk1);
             }
+            // 单行打印按钮（gvDetail_CellContentClick）
+            if (!this.gvDetail.Columns.Contains("gvOption"))
+            {
+                var btn = new DataGridViewButtonColumn();
+                btn.HeaderText = "打印";
+                btn.Name = "gvOption";
+                btn.Text = "打印";
+                btn.UseColumnTextForButtonValue = true;
+                this.gvDetail.Columns.Add(btn);
+            }
         }
         /// <summary>
         /// 添加选择列
@@ -761,11 +771,11 @@ namespace BarCode
                     if (!string.IsNullOrEmpty(dr["批次条码"].ToString()))
                         listBatch.Add(new
                         {
-                            Id = StringUtil._c.ToInt(dr["detailId"]),
-                            Key = dr["批次条码"],
-                            Num = StringUtil._c.ToInt(dr["打印张数"]),
-                            Date = StringUtil._c.ToDate(dr["批次时间"], "yyyy-MM-dd"),
-                            Rowflagid= StringUtil._c.ToInt(dr["rowflagid"])
+                            prodtocod = StringUtil._c.ToInt(dr["detailId"]),
+                            barcode = dr["批次条码"],
+                            printnum = StringUtil._c.ToInt(dr["打印张数"]),
+                            truetime = StringUtil._c.ToDate(dr["批次时间"], "yyyy-MM-dd"),
+                            prodtorowid= StringUtil._c.ToInt(dr["rowflagid"])
                         });
                 }
                 var bll = new BLLBarCode();

@@ -1,6 +1,6 @@
 -- Stand-in for the maker's ERP database: logistics areas, shipping-area lines, task code plates, shelf positions
--- and the part-stock shelves they are picked from, with sample rows.
-DROP TABLE IF EXISTS logistics_areas, ship_area_lines, task_tags, shelf_positions, part_stock_shelves CASCADE;
+-- (picked from the part stock of 03_labels.sql) and the batch labels printed from purchase bills, with sample rows.
+DROP TABLE IF EXISTS logistics_areas, ship_area_lines, task_tags, shelf_positions, batch_label_prints CASCADE;
 
 -- Logistics areas (物流区) of a chain.
 CREATE TABLE logistics_areas
@@ -38,29 +38,30 @@ CREATE TABLE task_tags
     printcount      int NOT NULL DEFAULT 1
 );
 
--- Shelf positions (货架位) of a warehouse.
+-- Shelf positions (货架位) of a warehouse (warehouses of 03_labels.sql).
 CREATE TABLE shelf_positions
 (
     id      serial PRIMARY KEY,
     rentid  int NOT NULL,
     chainid int NOT NULL,
     whid    int NOT NULL,
-    whname  text NOT NULL,
     stkid   text NOT NULL,
     UNIQUE (rentid, chainid, whid, stkid)
 );
 
--- Part stock with its shelf (配件库存货架), the source of 提取配件库存货架.
-CREATE TABLE part_stock_shelves
+-- Batch labels printed from purchase bills (PrintAction.UpdatePrintNumByPP with jsonBatchCodeforProduct): the bill
+-- detail, the batch barcode and its date, the labels printed and the detail row flag.
+CREATE TABLE batch_label_prints
 (
-    id       serial PRIMARY KEY,
-    rentid   int NOT NULL,
-    chainid  int NOT NULL,
-    prodcode text NOT NULL,
-    whid     int NOT NULL,
-    whname   text NOT NULL,
-    stkid    text NOT NULL DEFAULT '',
-    qty      numeric NOT NULL DEFAULT 0
+    id        serial PRIMARY KEY,
+    rentid    int NOT NULL,
+    chainid   int NOT NULL,
+    detailid  int NOT NULL,
+    barcode   text NOT NULL,
+    batchdate date NOT NULL,
+    printnum  int NOT NULL,
+    rowflagid int NOT NULL,
+    created   timestamp NOT NULL DEFAULT now()
 );
 
 INSERT INTO logistics_areas (id, rentid, chainid, name) VALUES
@@ -72,7 +73,7 @@ INSERT INTO ship_area_lines (rentid, chainid, shiparea, logisticsareaid, deliver
     (1, 101, 'FH-A01', 1, 1, 1, 1, 0, 2),
     (1, 101, 'FH-A02', 1, 2, 2, 1, 1, 0),
     (1, 101, 'FH-B01', 2, 1, 1, 2, 0, 1),
-    (1, 102, 'FH-C01', 3, 1, 3, 1, 0, 1);
+    (1, 102, 'FH-C01', 3, 1, 3, 3, 0, 1);
 
 INSERT INTO task_tags (rentid, chainid, tagname, logisticsareaid, printcount) VALUES
     (1, 101, '拣货任务01', 1, 3),
@@ -80,16 +81,9 @@ INSERT INTO task_tags (rentid, chainid, tagname, logisticsareaid, printcount) VA
     (1, 101, '复核任务01', 1, 0),
     (1, 102, '拣货任务01', 3, 1);
 
-INSERT INTO shelf_positions (rentid, chainid, whid, whname, stkid) VALUES
-    (1, 101, 1, '总店主仓', 'A-01-01'),
-    (1, 101, 1, '总店主仓', 'A-01-02'),
-    (1, 101, 1, '总店主仓', 'B-02-01'),
-    (1, 101, 2, '总店副仓', 'C-01-A'),
-    (1, 102, 1, '东城仓', 'A-01-01');
-
-INSERT INTO part_stock_shelves (rentid, chainid, prodcode, whid, whname, stkid, qty) VALUES
-    (1, 101, 'P1001', 1, '总店主仓', 'A-01-01', 5),
-    (1, 101, 'P1002', 1, '总店主仓', 'D-09-01', 3),
-    (1, 101, 'P1003', 2, '总店副仓', 'D-09-01', 2),
-    (1, 101, 'P1004', 2, '总店副仓', '', 1),
-    (1, 102, 'P1001', 1, '东城仓', 'E-01-01', 1);
+INSERT INTO shelf_positions (rentid, chainid, whid, stkid) VALUES
+    (1, 101, 1, 'A-01-01'),
+    (1, 101, 1, 'A-01-02'),
+    (1, 101, 1, 'A-02-01'),
+    (1, 101, 2, 'R-01'),
+    (1, 102, 3, 'D-01');
