@@ -12,8 +12,8 @@ bash stubs/MQ/start-activemq.sh
 dotnet build tests/BarCode.Tests.csproj -nologo -v q
 export MONO_IOMAP=all
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe \
-    tests/bin/Debug/net48/BarCode.Tests.dll -parallel none "$@" | tee /tmp/barcode-tests.log
-summary=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' /tmp/barcode-tests.log | tail -1)
+    tests/bin/Debug/net48/BarCode.Tests.dll -parallel none "$@" | tee tests/bin/xunit.log
+summary=$(grep -aE 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' tests/bin/xunit.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<< "$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<< "$summary")
 skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<< "$summary")
