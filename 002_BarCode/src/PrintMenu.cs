@@ -226,6 +226,8 @@ namespace BarCode
             else
             {
                 DataView dvChain = dtChain.DefaultView;
+                // 立即绑定：窗体创建时才绑定会选中第一行，当前连锁随之被切换
+                this.ddlChain.BindingContext = this.BindingContext;
                 this.ddlChain.DataSource = dvChain.Table;
                 this.ddlChain.DisplayMember = "chainname";
                 this.ddlChain.ValueMember = "chainid";

@@ -37,7 +37,7 @@ namespace BarCode
                 return;
             }
 
-            if (StyleFileName.ToInt() <= 0)
+            if (StyleFileName.ToInt() <= 0 && string.IsNullOrEmpty(StyleId))
             {
                 MessageBox.Show("无打印样式，无法打印！");
             }
@@ -50,6 +50,8 @@ namespace BarCode
                 DataSource.Columns.Add(dc);
             }
             foreach(DataRow dr in DataSource.Rows){
+                // 表格当前行里尚未提交的打印张数也要打印
+                dr.EndEdit();
                 // Every row must have a 打印张数 column. Counts are rounded up, so 1.2 becomes 2, and
                 // printing goes ahead if any row has a positive count.
                 if (Math.Ceiling(dr["打印张数"].ToDecimal()) > 0) havenumber = true;

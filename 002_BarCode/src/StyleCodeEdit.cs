@@ -24,9 +24,20 @@ namespace BarCode
         public event SavedHandle SaveComplated;
 
         public StyleCodeEdit(int id, string billType, DataTable data)
+            : this(id, billType, data, null)
+        {
+        }
+
+        public StyleCodeEdit(StyleInfo info)
+            : this(info.ID, info.BT, info.DataSource, info)
+        {
+        }
+
+        private StyleCodeEdit(int id, string billType, DataTable data, StyleInfo info)
         {
             _id = id;
             _billType = billType;
+            _info = info;
             this.Text = "样式设计";
             this.Size = new System.Drawing.Size(900, 640);
             this.StartPosition = FormStartPosition.CenterParent;
@@ -46,6 +57,22 @@ namespace BarCode
                     report.Load(dt.Rows[0]["REPORTS"] as byte[] ?? new byte[0]);
                 }
             }
+            if (info != null)
+            {
+                // 样式卡片：名称、模板以卡片为准；新样式按卡片的栏数和尺寸起稿
+                txtName.Text = info.Name;
+                if (info.ReportContent != null && info.ReportContent.Length > 0)
+                {
+                    report.Load(info.ReportContent);
+                }
+                else
+                {
+                    report.Pages[0].Columns = info.Columns;
+                    report.Pages[0].ColumnGaps = info.ColumnSpace;
+                    report.Pages[0].PageWidth = info.Width;
+                    report.Pages[0].PageHeight = info.Height;
+                }
+            }
             designer = new StiDesignerControl() { Name = "designer", Dock = DockStyle.Fill, Report = report };
 
             Button btnSave = new Button() { Name = "btnSave", Text = "保存", Dock = DockStyle.Bottom };
@@ -53,17 +80,6 @@ namespace BarCode
             this.Controls.Add(designer);
             this.Controls.Add(txtName);
             this.Controls.Add(btnSave);
-        }
-
-        public StyleCodeEdit(StyleInfo info)
-            : this(info.ID, info.BT, info.DataSource)
-        {
-            _info = info;
-            txtName.Text = info.Name;
-            if (info.ReportContent != null && info.ReportContent.Length > 0)
-            {
-                designer.Report.Load(info.ReportContent);
-            }
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -74,7 +90,12 @@ namespace BarCode
                 MessageBox.Show("请输入样式名称！");
                 return;
             }
-            StyleInfo info = _info ?? new StyleInfo() { Name = name, TypeFlag = _billType, Columns = 1, Enabled = 1 };
+            StyleInfo info = _info ?? new StyleInfo() { Name = name, TypeFlag = _billType, Enabled = 1 };
+            // 栏数、栏距和纸张大小以模板为准
+            info.Columns = designer.Report.Pages[0].Columns;
+            info.ColumnSpace = designer.Report.Pages[0].ColumnGaps;
+            info.Width = designer.Report.Pages[0].PageWidth;
+            info.Height = designer.Report.Pages[0].PageHeight;
             string content = Encoding.UTF8.GetString(designer.Report.SaveToByteArray());
             ResponsePacket response = new BLLBarCode().BarCodeStyleSync(_id, name, name, content, AppUtil.CheckTypeno(_billType), 0, _billType, info);
             MessageBox.Show(response.Message);

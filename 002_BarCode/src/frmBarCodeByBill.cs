@@ -167,6 +167,10 @@ namespace BarCode
             {
                 cbReportStyle.SelectedIndex = 0;
             }
+            if (!this.IsOnline)
+            {
+                cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
+            }
 
             
         }
@@ -810,6 +814,8 @@ namespace BarCode
         private void frmBarCodeByBill_Load(object sender, EventArgs e)
         {
             this.ControlBox = true;//条码打印窗体
+            // 明细表在第二页：先建好句柄，否则首次显示时会重新生成列，绑定后的列设置随之丢失
+            IntPtr detailHandle = this.gvDetail.Handle;
             this.dtpDateBegin.Value = DateTime.Now.Date.AddDays(-7);
             InitializeData();
             //数据查询

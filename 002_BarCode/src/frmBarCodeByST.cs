@@ -135,6 +135,10 @@ namespace BarCode
             {
                 cbReportStyle.SelectedIndex = 0;
             }
+            if (!this.IsOnline)
+            {
+                cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
+            }
             if (this.CurrentBillType.Code == "ST")
             {
                 #region 加载仓库
@@ -429,9 +433,11 @@ namespace BarCode
         private void frmBarCodeByBill_Load(object sender, EventArgs e)
         {
             this.ControlBox = true;
+            // 明细表在第二页：先建好句柄，否则首次显示时会重新生成列，绑定后的列设置随之丢失
+            IntPtr detailHandle = this.gvDetail.Handle;
             this.dtpDateBegin.Value = DateTime.Now.Date.AddDays(-7);
             InitializeData();
-            btnSearch_Click(sender, e);
+            OnRead();
             btnEditRS.Visible = !string.IsNullOrEmpty(AppUtil.StylePopedom) && AppUtil.StylePopedom.Length >= 1 && AppUtil.StylePopedom[0] == '1';
         }
 

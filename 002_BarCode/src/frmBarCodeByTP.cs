@@ -100,6 +100,8 @@ namespace BarCode
 
             if (cbReportStyle.Items.Count > 0)
                 cbReportStyle.SelectedIndex = 0;
+            if (!IsOnline)
+                cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
 
             #endregion
 
@@ -312,6 +314,8 @@ namespace BarCode
         private void frmBarCodeByTP_Load(object sender, EventArgs e)
         {
             ControlBox = true;
+            // 明细表在第二页：先建好句柄，否则首次显示时会重新生成列，绑定后的列设置随之丢失
+            IntPtr detailHandle = gvDetail.Handle;
             InitializeData();
             OnRead();
 

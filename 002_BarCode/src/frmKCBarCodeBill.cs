@@ -83,6 +83,7 @@ namespace BarCode
 
             if(cbReportStyle.Items.Count>0)
                 cbReportStyle.SelectedIndex = 0;
+            cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
 
             cbReportStyle.SelectedIndexChanged += (s, e) =>
             {
