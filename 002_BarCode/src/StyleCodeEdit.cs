@@ -45,7 +45,8 @@ namespace BarCode
             StiReport report = new StiReport();
             if (data != null)
             {
-                report.RegData(AppUtil.GenBarCodePrintTable(data));
+                // 明细数据按打印表登记（含二维码列）；单据列表没有打印张数，原样登记
+                report.RegData(data.Columns.Contains("打印张数") ? AppUtil.GenBarCodePrintTable(data) : data);
             }
             txtName = new TextBox() { Name = "txtName", Dock = DockStyle.Top };
             if (id > 0)

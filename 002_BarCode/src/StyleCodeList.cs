@@ -314,10 +314,11 @@ namespace BarCode
             this.btnDelete.Refresh();
             ResponsePacket _ref = bll.BarCodeStyleDelete(_c.ToInt(erpbillid));
             // Only the local row is removed on success instead of reloading, so the grid keeps its
-            // other rows and the scroll position.
+            // other rows and the scroll position. It is deleted from the bound table: removing the
+            // grid row alone leaves the table row in place under Mono.
             if (_ref.State > 0)
             {
-                dGridView.Rows.RemoveAt(rowsindex);
+                ((DataRowView)dGridView.Rows[rowsindex].DataBoundItem).Delete();
             }
             MessageBox.Show(_ref.Message);
             this.btnDelete.Enabled = true;
