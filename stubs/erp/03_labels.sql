@@ -165,7 +165,7 @@ SELECT b.id, b.docno AS 单号, b.billdate AS 单据日期, b.indate AS 入库�
        b.id AS "detailId", 0 AS assemblymid, p.prodid, p.code AS prodcode, s.whid, s.stkid, b.typeid, b.rentid, b.chainid
 FROM label_bills b
 JOIN products p ON p.prodid = b.assemblyprodid
-LEFT JOIN stock s ON s.prodid = p.prodid AND s.chainid = b.chainid;
+LEFT JOIN LATERAL (SELECT whid, stkid FROM stock WHERE prodid = p.prodid AND chainid = b.chainid ORDER BY whid LIMIT 1) s ON true;
 
 -- Sales returns (ST, PST) and returns pending (TP).
 CREATE VIEW bc_master_st AS
