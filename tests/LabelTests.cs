@@ -195,7 +195,7 @@ namespace BarCode.Tests
             Session.SignIn();
             string[] lines = null;
             Dictionary<string, int> counts = null;
-            new Dialogs().On<frmBarCodeByBill>(form =>
+            Ui ui = new Dialogs().On<frmBarCodeByBill>(form =>
             {
                 Assert.Equal(new[] { "PP0003" }, Column(Get<DataGridView>(form, "gvBill"), "单号"));
                 ComboBox styles = Get<ComboBox>(form, "cbReportStyle");
@@ -206,6 +206,7 @@ namespace BarCode.Tests
                 counts = details.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["配件编码"].Value, r => Convert.ToInt32(r.Cells["打印张数"].Value));
                 lines = Print(form, true);
             }).Run(() => StartWithBill("103", "PP"));
+            Assert.Empty(ui.Messages);
             Assert.Equal(3, counts.Count);
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(lines, c.Key)));
             Assert.All(lines, l => Assert.Equal(new[] { "配件编码", "条形码" }, l.Split('\t').Select(c => c.Split('=')[0])));
@@ -302,6 +303,25 @@ namespace BarCode.Tests
             Assert.Equal(5, counts[1]);
             Assert.Equal(counts, codes.Select(c => Labels(lines, c)));
             Assert.Equal(3, Sql("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
+        }
+
+        [Fact]
+        public void ReturnsPendingFormOfTheFourArgumentStartPrintsItsBill()
+        {
+            Session.SignIn();
+            string[] lines = null;
+            Dictionary<string, int> counts = null;
+            new Dialogs().On<frmBarCodeByTP>(form =>
+            {
+                Assert.Equal(new[] { "TP0001" }, Column(Get<DataGridView>(form, "gvBill"), "单号"));
+                Assert.Equal("退货待处理标签", Get<ComboBox>(form, "cbReportStyle").Text);
+                Get<TabControl>(form, "tabMain").SelectedIndex = 1;
+                DataGridView grid = Get<DataGridView>(form, "gvDetail");
+                counts = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["配件编码"].Value, r => Convert.ToInt32(r.Cells["打印张数"].Value));
+                lines = Print(form, true);
+            }).Run(() => StartWithBill("281", "TP"));
+            Assert.Equal(3, counts.Count);
+            Assert.All(counts, c => Assert.Equal(c.Value, Labels(lines, c.Key)));
         }
 
         [Fact]
