@@ -50,7 +50,7 @@ namespace BarCode
                 DataSource.Columns.Add(dc);
             }
             foreach(DataRow dr in DataSource.Rows){
-                // 表格当前行里尚未提交的打印张数也要打印
+                // A count set in the grid's current row may still be a pending edit; it is printed too.
                 dr.EndEdit();
                 // Every row must have a 打印张数 column. Counts are rounded up, so 1.2 becomes 2, and
                 // printing goes ahead if any row has a positive count.
