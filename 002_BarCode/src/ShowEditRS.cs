@@ -37,7 +37,7 @@ namespace BarCode
                 return;
             }
 
-            if (StyleFileName.ToInt() <= 0)
+            if (StyleFileName.ToInt() <= 0 && string.IsNullOrEmpty(StyleId))
             {
                 MessageBox.Show("无打印样式，无法打印！");
             }
@@ -50,6 +50,8 @@ namespace BarCode
                 DataSource.Columns.Add(dc);
             }
             foreach(DataRow dr in DataSource.Rows){
+                // A count set in the grid's current row may still be a pending edit; it is printed too.
+                dr.EndEdit();
                 // Every row must have a 打印张数 column. Counts are rounded up, so 1.2 becomes 2, and
                 // printing goes ahead if any row has a positive count.
                 if (Math.Ceiling(dr["打印张数"].ToDecimal()) > 0) havenumber = true;
