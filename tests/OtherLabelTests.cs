@@ -223,8 +223,6 @@ namespace BarCode.Tests
                 Assert.Equal(new[] { "SD0001" }, Column(form, "gvBill", "单号"));
                 Get<TabControl>(form, "tabMain").SelectedIndex = 1;
                 Get<NumericUpDown>(form, "nudPrintCnt").Value = 4;
-                DataGridView details = Get<DataGridView>(form, "gvDetail");
-                details.CurrentCell = details.Rows[1].Cells["打印张数"];
                 sd = Print(() => Click(form, "btnPrint"));
 
                 form = Open("frmBarCodeByPL", "SD");
