@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -197,7 +196,7 @@ namespace BarCode.Tests
             });
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
             Assert.Equal(3, Labels(lines, "配件编码", "BP-1001"));
-            Assert.True(Sql("SELECT count(*) FROM stock WHERE chainid = 101 AND prodid = 1 AND isreplay = 1") > 0);
+            Assert.Equal(1, Sql("SELECT count(*) FROM stock WHERE chainid = 101 AND prodid = 1 AND isreplay = 1"));
         }
 
         [Fact]
@@ -226,6 +225,12 @@ namespace BarCode.Tests
                 sd = Print(() => Click(form, "btnPrint"));
 
                 form = Open("frmBarCodeByPL", "SD");
+                Get<TextBox>(form, "txtBillCode").Text = "sd9";
+                Click(form, "btnSearch");
+                Get<TabControl>(form, "tabMain").SelectedIndex = 1;
+                Click(form, "btnPrint");
+                Get<TabControl>(form, "tabMain").SelectedIndex = 0;
+                Get<TextBox>(form, "txtBillCode").Text = "";
                 Get<TextBox>(form, "txtObjectName").Text = "西城";
                 Click(form, "btnSearch");
                 Assert.Equal(new[] { "SD0002" }, Column(form, "gvBill", "单号"));
@@ -237,7 +242,7 @@ namespace BarCode.Tests
                 plCount = Column(form, "gvDetail", "打印张数").Sum(int.Parse);
                 pl = Print(() => Click(form, "btnPrint"));
             });
-            Assert.Equal(new[] { "无数据，无法打印！" }, ui.Messages);
+            Assert.Equal(new[] { "无数据，无法打印！", "无数据，无法打印！" }, ui.Messages);
             Assert.Equal(4 + 2, sd.Length);
             Assert.Equal(plCount, pl.Length);
         }
@@ -270,6 +275,7 @@ namespace BarCode.Tests
         {
             Session.SignIn();
             long printed = Sql(Printed, new[] { 261, 263 });
+            Session.Scalar("UPDATE stock SET isreplay = 0 WHERE whid = 2");
             string[] lines = null;
             Dictionary<string, int> counts = null;
             List<string> plate = null;
@@ -303,6 +309,7 @@ namespace BarCode.Tests
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(lines, "配件编码", c.Key)));
             Assert.Equal(printed + counts.Values.Sum(), Sql(Printed, new[] { 261, 263 }));
+            Assert.Equal(2, Sql("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
             Assert.Equal(new[] { "PST0001", "PST0002" }, plate);
         }
 
