@@ -10,7 +10,6 @@ bash stubs/erp/load.sh
 # the MQ tests (tests/ListenerTests.cs) need the ActiveMQ broker with its STOMP connector
 bash stubs/MQ/start-activemq.sh
 dotnet build tests/BarCode.Tests.csproj -nologo -v q
-export MONO_IOMAP=all
 status=0
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe \
     tests/bin/Debug/net48/BarCode.Tests.dll -parallel none "$@" | tee tests/bin/xunit.log || status=$?

@@ -1,6 +1,6 @@
 -- Stand-in for the maker's ERP database: warehouses, routes, products and stock, bills with their detail rows,
 -- label styles, and the views the label forms query as "v" (GetBarCodeMaster / GetBarCodeDetail).
-DROP TABLE IF EXISTS label_bill_details, label_bills, stock, products, warehouses, routes, payments, label_styles CASCADE;
+DROP TABLE IF EXISTS label_bill_details, label_bills, stock, products, warehouses, routes, label_styles CASCADE;
 
 -- Warehouses (stores) of each chain.
 CREATE TABLE warehouses
@@ -11,7 +11,7 @@ CREATE TABLE warehouses
     name    text NOT NULL
 );
 
--- Delivery routes and payment (settlement) kinds of each chain.
+-- Delivery routes of each chain.
 CREATE TABLE routes
 (
     id      int PRIMARY KEY,
@@ -20,13 +20,6 @@ CREATE TABLE routes
     name    text NOT NULL
 );
 
-CREATE TABLE payments
-(
-    id      int PRIMARY KEY,
-    rentid  int NOT NULL,
-    chainid int NOT NULL,
-    name    text NOT NULL
-);
 
 -- Part archive of each rent. bznumber = pieces per package; barcode = basic barcode.
 CREATE TABLE products
@@ -265,12 +258,6 @@ INSERT INTO routes (id, rentid, chainid, name) VALUES
     (2, 1, 101, '城西线'),
     (3, 1, 102, '东城线'),
     (11, 2, 201, '广州线');
-
-INSERT INTO payments (id, rentid, chainid, name) VALUES
-    (1, 1, 101, '现金'),
-    (2, 1, 101, '月结'),
-    (3, 1, 102, '现金'),
-    (11, 2, 201, '月结');
 
 INSERT INTO products (prodid, rentid, code, oldcode, name, spec, brand, origin, fitcar, drawingno, drawingnumbers_,
                       factorycode, category, featurecodes, barcode, bznumber, supplier, supplierpy, price, isbatchcontrol)

@@ -1,17 +1,10 @@
 -- Stand-in for the maker's ERP database: invoicing (开票) — payment types, routes, delivery types, departments,
 -- customers' invoice details, the documents to invoice with their lines, and the ticket numbers synced back.
 DROP TABLE IF EXISTS ensure_tickets, ensure_doc_lines, ensure_docs, ensure_doc_types, ensure_customers, departments,
-    deliver_types, sale_routes, payment_types CASCADE;
+    deliver_types, payment_types CASCADE;
 
--- Payment types and sales routes of a rent (BarCodeAction.GetPaymentAndRoute).
+-- Payment types of a rent (BarCodeAction.GetPaymentAndRoute; its routes are those of 03_labels.sql).
 CREATE TABLE payment_types
-(
-    id     int PRIMARY KEY,
-    rentid int NOT NULL,
-    name   text NOT NULL
-);
-
-CREATE TABLE sale_routes
 (
     id     int PRIMARY KEY,
     rentid int NOT NULL,
@@ -121,9 +114,6 @@ CREATE TABLE ensure_tickets
 
 INSERT INTO payment_types (id, rentid, name) VALUES
     (1, 1, '现金'), (2, 1, '月结'), (3, 1, '微信支付'), (11, 2, '现金');
-
-INSERT INTO sale_routes (id, rentid, name) VALUES
-    (1, 1, '城区线'), (2, 1, '郊县线'), (11, 2, '广州线');
 
 INSERT INTO deliver_types (id, rentid, name) VALUES
     (1, 1, '自提'), (2, 1, '送货上门'), (3, 1, '物流托运'), (11, 2, '自提');

@@ -11,14 +11,14 @@ namespace ErpStandIn
 {
     public static partial class ErpServer
     {
-        // Payment types and sales routes of the rent -> "payment" and "route" (id, name).
+        // Payment types of the rent and delivery routes of the chain (03_labels.sql) -> "payment" and "route" (id, name).
         [Action("BarCodeAction.GetPaymentAndRoute")]
         private static ResponsePacket GetPaymentAndRoute(RequestPacket request, int rentId)
         {
             var response = Ok("payment", Query("SELECT id, name FROM payment_types WHERE rentid = @p0 ORDER BY id",
                 Int(request, "rentid")));
-            response.SetResultItem("route", Query("SELECT id, name FROM sale_routes WHERE rentid = @p0 ORDER BY id",
-                Int(request, "rentid")));
+            response.SetResultItem("route", Query("SELECT id, name FROM routes WHERE rentid = @p0 AND chainid = @p1 ORDER BY id",
+                Int(request, "rentid"), Int(request, "chainid")));
             return response;
         }
 

@@ -103,15 +103,6 @@ namespace ErpStandIn
                 + " ORDER BY id", Int(request, "rentid"), Int(request, "chainid")));
         }
 
-        [Action("BarCodeAction.GetPaymentAndRoute")]
-        private static ResponsePacket GetPaymentAndRoute(RequestPacket request, int rentId)
-        {
-            object[] args = { Int(request, "rentid"), Int(request, "chainid") };
-            ResponsePacket response = Ok("payment", Query("SELECT name, id FROM payments WHERE rentid = @p0 AND chainid = @p1 ORDER BY id", args));
-            response.SetResultItem("route", Query("SELECT name, id FROM routes WHERE rentid = @p0 AND chainid = @p1 ORDER BY id", args));
-            return response;
-        }
-
         // Adds printed labels to bill details: details = JSON [{id, num, billid}] or "id_num,id_num,".
         [Action("PrintAction.UpdatePrintNum")]
         private static ResponsePacket UpdatePrintNum(RequestPacket request, int rentId)
