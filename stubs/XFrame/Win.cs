@@ -154,6 +154,16 @@ namespace XFrame.Win.Forms
             MainMenuStrip = _menuStrip;
         }
 
+        /// <summary>
+        /// The main window is maximized and does not size itself: under Mono a self-sizing window keeps its menu bar
+        /// and MDI area at the first size.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            AutoSize = false;
+            base.OnLoad(e);
+        }
+
         /// <summary>The menu entries shown after the last InitializeMenu.</summary>
         public IList<SysMenu> Menus
         {
