@@ -202,5 +202,28 @@ namespace BarCode.Tests
             Publish("/topic/" + name, "after reconnect");
             Assert.NotNull(WaitFor(events, e => e == "[" + name + "]远程主机接收-->after reconnect"));
         }
+
+        [Fact]
+        public void HttpGetGivesTheBodyOrEmptyText()
+        {
+            TcpListener port = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port + "/";
+            port.Stop();
+            using (System.Net.HttpListener server = new System.Net.HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                server.BeginGetContext(result =>
+                {
+                    System.Net.HttpListenerContext context = server.EndGetContext(result);
+                    byte[] body = Encoding.UTF8.GetBytes("打印主机:" + context.Request.HttpMethod);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                Assert.Equal("打印主机:GET", HttpHelper.GetResponStr(url + "status"));
+            }
+            Assert.Equal("", HttpHelper.GetResponStr(url + "status"));
+        }
     }
 }
