@@ -30,7 +30,7 @@ namespace BarCode.Tests
             {
                 TextBox pages = Ui.Field<StiViewerControl>(form, "stiViewerControl1").Controls.OfType<TextBox>().First();
                 pages.TextChanged += (s, e) => text = pages.Text.Length > 0 ? pages.Text : text;
-                form.Show();
+                Ui.Show(form);
             }
             viewerText = () => text;
             return form;

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Windows.Forms;
 using Stimulsoft.Report.Viewer;
@@ -39,14 +38,7 @@ namespace BarCode.Tests
                 foreach (string[] args in new[] { new[] { Token, "SS", "999", "1", "0", "101" }, new[] { "no-such-token", "SS", "1", "1", "0", "101" } })
                 {
                     Form view = Program.CreateMainForm(args);
-                    try
-                    {
-                        view.Show();
-                    }
-                    catch (ObjectDisposedException)
-                    {
-                        // Mono throws when the form closes itself while loading; the program's start allows for it.
-                    }
+                    Ui.Show(view);
                     Assert.True(view.IsDisposed);
                 }
             });

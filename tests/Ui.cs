@@ -64,6 +64,20 @@ namespace BarCode.Tests
             return ui;
         }
 
+        /// <summary>
+        /// Shows a form as the program's start runs it: one that closes itself while loading (Mono throws then) stays closed.
+        /// </summary>
+        public static void Show(Form form)
+        {
+            try
+            {
+                form.Show();
+            }
+            catch (ObjectDisposedException) when (form.IsDisposed)
+            {
+            }
+        }
+
         /// <summary>Finds a control of a form by its name.</summary>
         public static T Find<T>(Control parent, string name) where T : Control
         {
