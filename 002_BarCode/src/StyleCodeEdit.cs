@@ -49,7 +49,8 @@ namespace BarCode
                 report.RegData(data.Columns.Contains("打印张数") ? AppUtil.GenBarCodePrintTable(data) : data);
             }
             txtName = new TextBox() { Name = "txtName", Dock = DockStyle.Top };
-            if (id > 0)
+            // 样式卡片已带模板时不再向服务器取
+            if (id > 0 && (info == null || info.ReportContent == null || info.ReportContent.Length == 0))
             {
                 DataTable dt = new BLLBarCode().BarCodeStyleInfo(id);
                 if (dt != null && dt.Rows.Count > 0)
