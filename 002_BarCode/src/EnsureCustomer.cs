@@ -116,15 +116,15 @@ namespace BarCode
             this.tlpContent.Dock = DockStyle.Fill;
             this.tlpContent.Name = "tlpContent";
             this.tlpContent.Padding = new Padding(6);
-            AddField("客户编码：", this.txtCustomerCode, "txtCustomerCode");
-            AddField("客户名称：", this.txtCustomerName, "txtCustomerName");
-            AddField("开票单位：", this.txtInvoiceUnit, "txtInvoiceUnit");
-            AddField("纳税人识别号：", this.txtTaxpayerNo, "txtTaxpayerNo");
-            AddField("地址：", this.txtInvoiceAddr, "txtInvoiceAddr");
-            AddField("电话：", this.txtInvoiceTel, "txtInvoiceTel");
-            AddField("财务电话：", this.txtFinanceTel, "txtFinanceTel");
-            AddField("开户银行：", this.txtInvoiceBank, "txtInvoiceBank");
-            AddField("银行账号：", this.txtInvoiceBankNo, "txtInvoiceBankNo");
+            AddField(this.tlpContent, "客户编码：", this.txtCustomerCode, "txtCustomerCode");
+            AddField(this.tlpContent, "客户名称：", this.txtCustomerName, "txtCustomerName");
+            AddField(this.tlpContent, "开票单位：", this.txtInvoiceUnit, "txtInvoiceUnit");
+            AddField(this.tlpContent, "纳税人识别号：", this.txtTaxpayerNo, "txtTaxpayerNo");
+            AddField(this.tlpContent, "地址：", this.txtInvoiceAddr, "txtInvoiceAddr");
+            AddField(this.tlpContent, "电话：", this.txtInvoiceTel, "txtInvoiceTel");
+            AddField(this.tlpContent, "财务电话：", this.txtFinanceTel, "txtFinanceTel");
+            AddField(this.tlpContent, "开户银行：", this.txtInvoiceBank, "txtInvoiceBank");
+            AddField(this.tlpContent, "银行账号：", this.txtInvoiceBankNo, "txtInvoiceBankNo");
             this.txtCustomerCode.ReadOnly = true;
             // 
             // pnlBottom
@@ -176,20 +176,20 @@ namespace BarCode
         }
 
         /// <summary>
-        /// 加一行：标签和输入框
+        /// 加一行：标签和输入框（配置数据库窗体也用）
         /// </summary>
-        private void AddField(string caption, TextBox box, string name)
+        internal static void AddField(TableLayoutPanel table, string caption, TextBox box, string name)
         {
-            int row = this.tlpContent.RowCount++;
-            this.tlpContent.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
+            int row = table.RowCount++;
+            table.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             Label label = new Label();
             label.Anchor = AnchorStyles.Right;
             label.AutoSize = true;
             label.Text = caption;
             box.Anchor = AnchorStyles.Left | AnchorStyles.Right;
             box.Name = name;
-            this.tlpContent.Controls.Add(label, 0, row);
-            this.tlpContent.Controls.Add(box, 1, row);
+            table.Controls.Add(label, 0, row);
+            table.Controls.Add(box, 1, row);
         }
     }
 }

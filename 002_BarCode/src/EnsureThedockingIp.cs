@@ -111,10 +111,10 @@ namespace BarCode
             this.tlpContent.Dock = DockStyle.Fill;
             this.tlpContent.Name = "tlpContent";
             this.tlpContent.Padding = new Padding(6);
-            AddField("SQL服务：", this.txtServer, "txtServer");
-            AddField("数据库：", this.txtDatabase, "txtDatabase");
-            AddField("用户名：", this.txtUserName, "txtUserName");
-            AddField("密码：", this.txtPassword, "txtPassword");
+            EnsureCustomer.AddField(this.tlpContent, "SQL服务：", this.txtServer, "txtServer");
+            EnsureCustomer.AddField(this.tlpContent, "数据库：", this.txtDatabase, "txtDatabase");
+            EnsureCustomer.AddField(this.tlpContent, "用户名：", this.txtUserName, "txtUserName");
+            EnsureCustomer.AddField(this.tlpContent, "密码：", this.txtPassword, "txtPassword");
             this.txtPassword.UseSystemPasswordChar = true;
             // 
             // pnlBottom
@@ -162,23 +162,6 @@ namespace BarCode
             this.tlpContent.PerformLayout();
             this.pnlBottom.ResumeLayout(false);
             this.ResumeLayout(false);
-        }
-
-        /// <summary>
-        /// 加一行：标签和输入框
-        /// </summary>
-        private void AddField(string caption, TextBox box, string name)
-        {
-            int row = this.tlpContent.RowCount++;
-            this.tlpContent.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
-            Label label = new Label();
-            label.Anchor = AnchorStyles.Right;
-            label.AutoSize = true;
-            label.Text = caption;
-            box.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            box.Name = name;
-            this.tlpContent.Controls.Add(label, 0, row);
-            this.tlpContent.Controls.Add(box, 1, row);
         }
     }
 }
