@@ -1,7 +1,6 @@
 // Stand-in for the maker's common library (Xparts.VCS_SAAS.Common): the launch-parameter cipher.
-// The real cipher is not known; the stand-in reads Base64 of UTF-8 text (invalid input gives "").
-using System;
-using System.Text;
+// The real cipher is not known; the stand-in reads it as the XFrame stand-in's Coder does (Base64 of UTF-8 text).
+using XFrame.Util;
 
 namespace Xparts.VCS_SAAS.Common
 {
@@ -9,14 +8,7 @@ namespace Xparts.VCS_SAAS.Common
     {
         public string DecryptQueryString(string text)
         {
-            try
-            {
-                return Encoding.UTF8.GetString(Convert.FromBase64String(text ?? ""));
-            }
-            catch (FormatException)
-            {
-                return "";
-            }
+            return Coder.Decrypt(text);
         }
 
         public object Decode(string text)

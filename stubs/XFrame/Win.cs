@@ -30,66 +30,28 @@ namespace XFrame.Win.Controls
 
 namespace XFrame.Win.Util
 {
-    /// <summary>Reads and writes the value a control shows.</summary>
+    /// <summary>Reads and writes the value a control shows (a combo box's selected value, else its text).</summary>
     public static class IOUtil
     {
         public static object GetValue(Control control)
         {
-            if (control is ComboBox)
-            {
-                ComboBox combo = (ComboBox)control;
-                return string.IsNullOrEmpty(combo.ValueMember) ? combo.SelectedItem : combo.SelectedValue;
-            }
-            if (control is NumericUpDown)
-            {
-                return ((NumericUpDown)control).Value;
-            }
-            if (control is CheckBox)
-            {
-                return ((CheckBox)control).Checked;
-            }
-            if (control is DateTimePicker)
-            {
-                return ((DateTimePicker)control).Value;
-            }
             return control.Text;
         }
 
         public static void SetValue(Control control, object value)
         {
-            if (control is ComboBox)
+            ComboBox combo = control as ComboBox;
+            if (combo == null)
             {
-                ComboBox combo = (ComboBox)control;
-                if (string.IsNullOrEmpty(combo.ValueMember))
-                {
-                    combo.SelectedItem = value;
-                }
-                else
-                {
-                    combo.SelectedValue = value;
-                }
+                control.Text = _c.IfNull(value);
             }
-            else if (control is NumericUpDown)
+            else if (string.IsNullOrEmpty(combo.ValueMember))
             {
-                NumericUpDown number = (NumericUpDown)control;
-                number.Value = Math.Max(number.Minimum, Math.Min(number.Maximum, _c.ToDecimal(value)));
-            }
-            else if (control is CheckBox)
-            {
-                ((CheckBox)control).Checked = _c.ToBoolean(value);
-            }
-            else if (control is DateTimePicker)
-            {
-                DateTimePicker picker = (DateTimePicker)control;
-                DateTime date = _c.ToDate(value);
-                if (date >= picker.MinDate && date <= picker.MaxDate)
-                {
-                    picker.Value = date;
-                }
+                combo.SelectedItem = value;
             }
             else
             {
-                control.Text = _c.IfNull(value);
+                combo.SelectedValue = value;
             }
         }
     }
