@@ -19,12 +19,10 @@ namespace BarCode.Tests
     /// </summary>
     public class BillTests
     {
-        private const string Token = "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8";
-
         /// <summary>Starts PrintBill from the command line; returns the form and the text its viewer showed.</summary>
         private static Form StartBill(out Func<string> viewerText, params string[] args)
         {
-            Form form = Program.CreateMainForm(args.Concat(new[] { "token=" + Token, "rentid=1", "chainid=101", "userid=1" }).ToArray());
+            Form form = Program.CreateMainForm(args.Concat(new[] { "token=" + Session.Token, "rentid=1", "chainid=101", "userid=1" }).ToArray());
             string text = "";
             if (form != null)
             {
@@ -153,8 +151,7 @@ namespace BarCode.Tests
             string lines = "";
             Ui.Run(() =>
             {
-                PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { Token, "101" });
-                main.Show();
+                PrintMenu main = Session.Start();
                 Form ping = main.OpenMenu(main.Menus.Single(m => m.Text == "网络监测"));
                 TextBox text = Ui.Find<TextBox>(ping, "txtPing");
                 DateTime end = DateTime.Now.AddSeconds(10);

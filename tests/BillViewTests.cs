@@ -10,8 +10,6 @@ namespace BarCode.Tests
     /// </summary>
     public class BillViewTests
     {
-        private const string Token = "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8";
-
         [Fact]
         public void ShowsTheBillsHeaderAndLinesThroughItsTemplate()
         {
@@ -20,7 +18,7 @@ namespace BarCode.Tests
             string shown = null;
             Ui.Run(() =>
             {
-                Form view = Program.CreateMainForm(new[] { Token, "SS", "1", rdlcId.ToString(), "0", "101" });
+                Form view = Program.CreateMainForm(new[] { Session.Token, "SS", "1", rdlcId.ToString(), "0", "101" });
                 view.Show();
                 StiViewerControl viewer = Ui.Field<StiViewerControl>(view, "stiViewerControl1");
                 shown = viewer.Controls.OfType<TextBox>().First().Text;
@@ -35,7 +33,7 @@ namespace BarCode.Tests
         {
             Ui ui = Ui.Run(() =>
             {
-                foreach (string[] args in new[] { new[] { Token, "SS", "999", "1", "0", "101" }, new[] { "no-such-token", "SS", "1", "1", "0", "101" } })
+                foreach (string[] args in new[] { new[] { Session.Token, "SS", "999", "1", "0", "101" }, new[] { "no-such-token", "SS", "1", "1", "0", "101" } })
                 {
                     Form view = Program.CreateMainForm(args);
                     Ui.Show(view);

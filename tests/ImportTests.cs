@@ -49,8 +49,7 @@ namespace BarCode.Tests
         private static FrmImportBase OpenImport(string type)
         {
             Session.SignIn();
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", "101" });
-            main.Show();
+            PrintMenu main = Session.Start();
             ToolStripMenuItem system = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
             system.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "资料导入").PerformClick();
             FrmImport import = Application.OpenForms.OfType<FrmImport>().Single();

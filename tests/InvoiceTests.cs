@@ -42,8 +42,7 @@ namespace BarCode.Tests
         /// <summary>Signs in with the token start and opens the menu entry.</summary>
         private static T Open<T>(string menuText) where T : Form
         {
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", "101" });
-            main.Show();
+            PrintMenu main = Session.Start();
             return (T)main.OpenMenu(main.Menus.Single(m => m.Text == menuText));
         }
 

@@ -19,20 +19,17 @@ namespace BarCode.Tests
     /// </summary>
     public class LabelTests
     {
-        private const string Token = "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8";
-
         // Signs in with the token start on a chain, shows the main window and opens the menu entry of a bill code.
         private static Form OpenMenu(string code, int chainId = 101)
         {
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { Token, chainId.ToString() });
-            main.Show();
+            PrintMenu main = Session.Start(chainId.ToString());
             return main.OpenMenu(main.Menus.First(m => m.Parameter == code));
         }
 
         // The 4-argument start (token, mid, billType, chainId); its bill form opens modally from the main window's Load.
         private static void StartWithBill(string mid, string code, int chainId = 101)
         {
-            Program.CreateMainForm(new[] { Token, mid, code, chainId.ToString() }).Show();
+            Program.CreateMainForm(new[] { Session.Token, mid, code, chainId.ToString() }).Show();
         }
 
         // Answers each modal form with the next step queued for its type. The step runs from the form's own message
@@ -156,16 +153,11 @@ namespace BarCode.Tests
             return lines.Count(l => l.StartsWith("配件编码=" + code + "\t"));
         }
 
-        private static long Sql(string sql, params object[] args)
-        {
-            return Convert.ToInt64(Session.Scalar(sql, args));
-        }
-
         [Fact]
         public void BillFormPrintsTheLabelsOfAQueriedBill()
         {
             Session.SignIn();
-            long printed = Sql("SELECT sum(printnum) FROM label_bill_details WHERE mid = 102");
+            long printed = Session.Number("SELECT sum(printnum) FROM label_bill_details WHERE mid = 102");
             string[] lines = null;
             List<string> codes = null;
             Ui.Run(() =>
@@ -186,7 +178,7 @@ namespace BarCode.Tests
             Assert.Equal(new[] { 2, 3, 2 }, codes.Select(c => Labels(lines, c)));
             Assert.Contains(lines, l => l.Contains("\t汽配云统一二维码=https://r.vendorcloud.example?a=p&pcd=" + codes[0] + "&pid="));
             Assert.Contains(lines, l => l.Contains("\t仓位统一二维码=https://r.vendorcloud.example?a=hj&id=1&c=A-"));
-            Assert.Equal(printed + 7, Sql("SELECT sum(printnum) FROM label_bill_details WHERE mid = 102"));
+            Assert.Equal(printed + 7, Session.Number("SELECT sum(printnum) FROM label_bill_details WHERE mid = 102"));
         }
 
         [Fact]
@@ -234,7 +226,7 @@ namespace BarCode.Tests
                 DataGridView grid = Get<DataGridView>(form, "gvDetail");
                 codes = Column(grid, "配件编码");
                 details = Column(grid, "detailId").Select(int.Parse).ToList();
-                before = details.Select(d => Sql("SELECT printnum FROM label_bill_details WHERE detailid = @p0", d)).ToList();
+                before = details.Select(d => Session.Number("SELECT printnum FROM label_bill_details WHERE detailid = @p0", d)).ToList();
                 Get<Button>(form, "btnPrint").PerformClick();
                 Check(grid, 0, "cb_checks");
                 Check(grid, 2, "cb_checks");
@@ -246,8 +238,8 @@ namespace BarCode.Tests
             Assert.True(first > 0);
             Assert.Equal(0, Labels(lines, codes[1]));
             Assert.Equal(4, Labels(lines, codes[2]));
-            Assert.Equal(new long[] { first, 0, 4 }, details.Select((d, i) => Sql("SELECT printnum FROM label_bill_details WHERE detailid = @p0", d) - before[i]));
-            Assert.Equal(2, Sql("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
+            Assert.Equal(new long[] { first, 0, 4 }, details.Select((d, i) => Session.Number("SELECT printnum FROM label_bill_details WHERE detailid = @p0", d) - before[i]));
+            Assert.Equal(2, Session.Number("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
         }
 
         [Fact]
@@ -302,7 +294,7 @@ namespace BarCode.Tests
             });
             Assert.Equal(5, counts[1]);
             Assert.Equal(counts, codes.Select(c => Labels(lines, c)));
-            Assert.Equal(3, Sql("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
+            Assert.Equal(3, Session.Number("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
         }
 
         [Fact]
@@ -347,7 +339,7 @@ namespace BarCode.Tests
             Assert.Equal(2, lines.Length);
             Assert.All(lines, l => Assert.StartsWith("配件编码=BP-1001\t", l));
             Assert.All(lines, l => Assert.Contains("\t仓位=R-01\t", l));
-            Assert.Equal(new long[] { 0, 1 }, new[] { 1, 2 }.Select(w => Sql("SELECT isreplay FROM stock WHERE prodid = 1 AND whid = @p0", w)));
+            Assert.Equal(new long[] { 0, 1 }, new[] { 1, 2 }.Select(w => Session.Number("SELECT isreplay FROM stock WHERE prodid = 1 AND whid = @p0", w)));
         }
 
         [Fact]
@@ -491,8 +483,8 @@ namespace BarCode.Tests
                     Assert.Equal(0, styles.SelectedIndex);
                 });
                 Assert.Equal(new[] { "保存成功", "保存成功", "已设为默认样式", "已设为公用样式", "确认要删除样式:大号标签A【复制】吗？", "删除成功" }, ui.Messages);
-                Assert.Equal(1, Sql("SELECT count(*) FROM label_styles WHERE reportname LIKE '大号标签%'"));
-                Assert.Equal(80, Sql("SELECT width FROM label_styles WHERE reportname = '大号标签A'"));
+                Assert.Equal(1, Session.Number("SELECT count(*) FROM label_styles WHERE reportname LIKE '大号标签%'"));
+                Assert.Equal(80, Session.Number("SELECT width FROM label_styles WHERE reportname = '大号标签A'"));
                 Assert.Contains("show=配件编码,配件名称,条形码", (string)Session.Scalar("SELECT convert_from(reports, 'UTF8') FROM label_styles WHERE reportname = '大号标签A'"));
             }
             finally
@@ -567,7 +559,7 @@ namespace BarCode.Tests
                 });
                 Assert.Equal(new[] { "保存成功", "保存成功", "确定要删除大标签【复制】吗？", "删除成功" }, ui.Messages);
                 Assert.Equal("2 1.50 90.00 50.00 1", Session.Scalar("SELECT columns || ' ' || columnspace || ' ' || width || ' ' || height || ' ' || isdefault FROM label_styles WHERE reportname = '大标签'"));
-                Assert.Equal(0, Sql("SELECT isdefault FROM label_styles WHERE reportname = '采购入库标签'"));
+                Assert.Equal(0, Session.Number("SELECT isdefault FROM label_styles WHERE reportname = '采购入库标签'"));
             }
             finally
             {

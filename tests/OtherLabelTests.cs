@@ -15,13 +15,10 @@ namespace BarCode.Tests
     /// </summary>
     public class OtherLabelTests
     {
-        private const string Token = "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8";
-
         // Starts the main window (admin, chain 101) and opens the menu entry of the form with this Parameter.
         private static Form Open(string form, string parameter)
         {
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { Token, "101" });
-            main.Show();
+            PrintMenu main = Session.Start();
             return main.OpenMenu(main.Menus.First(m => m.Group == "其他标签" && m.FormName == "BarCode." + form && m.Parameter == parameter));
         }
 
@@ -78,11 +75,6 @@ namespace BarCode.Tests
             return lines.Count(l => l.Split('\t').Contains(column + "=" + value));
         }
 
-        private static long Sql(string sql, params object[] args)
-        {
-            return Convert.ToInt64(Session.Scalar(sql, args));
-        }
-
         private const string Printed = "SELECT sum(printnum) FROM label_bill_details WHERE mid = ANY(@p0)";
 
         // 打印张数 of the grid's rows, summed per part code.
@@ -96,8 +88,8 @@ namespace BarCode.Tests
         public void PurchaseBarcodesPrintCheckedRowsAndOneLine()
         {
             Session.SignIn();
-            long printed = Sql(Printed, new[] { 103, 121 });
-            long batches = Sql("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)");
+            long printed = Session.Number(Printed, new[] { 103, 121 });
+            long batches = Session.Number("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)");
             string[] checkedRows = null, line = null, returned = null;
             Dictionary<string, int> counts = null;
             Ui ui = Ui.Run(() =>
@@ -129,16 +121,16 @@ namespace BarCode.Tests
             });
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(checkedRows, "配件编码", c.Key)));
-            Assert.Equal(printed + counts.Values.Sum() + line.Length + returned.Length, Sql(Printed, new[] { 103, 121 }));
-            Assert.Equal(batches + 1, Sql("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)"));
+            Assert.Equal(printed + counts.Values.Sum() + line.Length + returned.Length, Session.Number(Printed, new[] { 103, 121 }));
+            Assert.Equal(batches + 1, Session.Number("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)"));
         }
 
         [Fact]
         public void PurchaseBillPrintMergesCheckedBillsAndPrintsBatchCodes()
         {
             Session.SignIn();
-            long printed = Sql(Printed, new[] { 101, 103, 112 });
-            long batches = Sql("SELECT count(*) FROM batch_label_prints");
+            long printed = Session.Number(Printed, new[] { 101, 103, 112 });
+            long batches = Session.Number("SELECT count(*) FROM batch_label_prints");
             string[] merged = null, batch = null, line = null, order = null;
             Dictionary<string, int> counts = null;
             Ui ui = Ui.Run(() =>
@@ -168,8 +160,8 @@ namespace BarCode.Tests
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(merged, "配件编码", c.Key)));
             Assert.Equal(batch.Length, Labels(batch, "配件编码", "SP-3003"));
             Assert.Equal(line.Length, Labels(line, "配件编码", "SP-3003"));
-            Assert.Equal(printed + counts.Values.Sum() + batch.Length + line.Length + order.Length, Sql(Printed, new[] { 101, 103, 112 }));
-            Assert.Equal(batches + 2, Sql("SELECT count(*) FROM batch_label_prints"));
+            Assert.Equal(printed + counts.Values.Sum() + batch.Length + line.Length + order.Length, Session.Number(Printed, new[] { 101, 103, 112 }));
+            Assert.Equal(batches + 2, Session.Number("SELECT count(*) FROM batch_label_prints"));
         }
 
         [Fact]
@@ -196,7 +188,7 @@ namespace BarCode.Tests
             });
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
             Assert.Equal(3, Labels(lines, "配件编码", "BP-1001"));
-            Assert.Equal(1, Sql("SELECT count(*) FROM stock WHERE chainid = 101 AND prodid = 1 AND isreplay = 1"));
+            Assert.Equal(1, Session.Number("SELECT count(*) FROM stock WHERE chainid = 101 AND prodid = 1 AND isreplay = 1"));
         }
 
         [Fact]
@@ -274,7 +266,7 @@ namespace BarCode.Tests
         public void ReturnLabelsOfCheckedStoresPrintAndCountTheirPrints()
         {
             Session.SignIn();
-            long printed = Sql(Printed, new[] { 261, 263 });
+            long printed = Session.Number(Printed, new[] { 261, 263 });
             Session.Scalar("UPDATE stock SET isreplay = 0 WHERE whid = 2");
             string[] lines = null;
             Dictionary<string, int> counts = null;
@@ -308,8 +300,8 @@ namespace BarCode.Tests
             });
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(lines, "配件编码", c.Key)));
-            Assert.Equal(printed + counts.Values.Sum(), Sql(Printed, new[] { 261, 263 }));
-            Assert.Equal(2, Sql("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
+            Assert.Equal(printed + counts.Values.Sum(), Session.Number(Printed, new[] { 261, 263 }));
+            Assert.Equal(2, Session.Number("SELECT count(*) FROM stock WHERE whid = 2 AND isreplay = 1"));
             Assert.Equal(new[] { "PST0001", "PST0002" }, plate);
         }
 
@@ -387,8 +379,8 @@ namespace BarCode.Tests
             });
             Assert.Equal(new[] { "无数据，无法打印！", "提取配件库存货架完成" }, ui.Messages);
             Assert.Equal(new[] { "仓库=主仓库\t仓位=A-01-01", "仓库=主仓库\t仓位=A-02-01" }, lines.Select(l => l.Substring(0, l.LastIndexOf('\t'))));
-            Assert.Equal(Sql("SELECT count(DISTINCT (whid, stkid)) FROM stock WHERE chainid = 101 AND stkid <> ''"),
-                Sql("SELECT count(*) FROM shelf_positions WHERE chainid = 101"));
+            Assert.Equal(Session.Number("SELECT count(DISTINCT (whid, stkid)) FROM stock WHERE chainid = 101 AND stkid <> ''"),
+                Session.Number("SELECT count(*) FROM shelf_positions WHERE chainid = 101"));
         }
     }
 }

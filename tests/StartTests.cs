@@ -84,24 +84,17 @@ namespace BarCode.Tests
             Session.SignIn(2, 201, 11);
             Ui.Run(() =>
             {
-                PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", Encrypt(102) });
+                PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { Session.Token, Encrypt(102) });
                 Assert.True(main.CanRun);
                 Assert.Equal(1, AppUtil.CurrentRentId);
                 Assert.Equal(102, AppUtil.CurrentChainId);
-                main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", Encrypt(2), Encrypt(201) });
+                main = (PrintMenu)Program.CreateMainForm(new[] { Session.Token, Encrypt(2), Encrypt(201) });
                 Assert.True(main.CanRun);
                 Assert.Equal(2, AppUtil.CurrentRentId);
                 Assert.Equal(201, AppUtil.CurrentChainId);
             });
             Ui bad = Ui.Run(() => Assert.Null(Program.CreateMainForm(new[] { "no-such-token", "101" })));
             Assert.Equal(new[] { "登录失败，请重试？" }, bad.Messages);
-        }
-
-        private static PrintMenu StartWithToken(int chainId)
-        {
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8", Encrypt(chainId) });
-            main.Show();
-            return main;
         }
 
         private static void Click(PrintMenu main, string name)
@@ -117,7 +110,7 @@ namespace BarCode.Tests
             AppUtil.SaveConfig("isTaxControl", "0");
             Ui.Run(() =>
             {
-                PrintMenu main = StartWithToken(101);
+                PrintMenu main = Session.Start(Encrypt(101));
                 Assert.Contains(main.Menus, m => m.Parameter == "PST");
                 Assert.Contains(main.Menus, m => m.Parameter == "ET");
 
@@ -161,7 +154,7 @@ namespace BarCode.Tests
             System.IO.File.WriteAllText(cached, "cached");
             Ui ui = Ui.Run(() =>
             {
-                PrintMenu main = StartWithToken(101);
+                PrintMenu main = Session.Start(Encrypt(101));
                 Click(main, "tsTitle");
                 Click(main, "tsConfig");
                 new FrmLogin().GetType().GetMethod("llSetting_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

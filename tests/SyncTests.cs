@@ -14,13 +14,10 @@ namespace BarCode.Tests
     /// </summary>
     public class SyncTests
     {
-        private const string Token = "a3f1c9e27b5d4e80a6c2f9d1b7e3c5a8";
-
         // The main window of a token start (rent 1, chain 101) with the menu entry of the form opened.
         private static Form OpenMenu(string formName)
         {
-            PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { Token, "101" });
-            main.Show();
+            PrintMenu main = Session.Start();
             return main.OpenMenu(main.Menus.Single(m => m.FormName == formName));
         }
 
@@ -202,10 +199,10 @@ namespace BarCode.Tests
                     return true;
                 };
                 Session.Scalar(state, client.GetMacAddress(), client.GenerateMachineId(), 2);
-                Ui.Run(() => Program.CreateMainForm(new[] { Token, "101" }).Show(), download);
+                Ui.Run(() => Session.Start(), download);
                 Assert.Equal(0, prompts);
                 Session.Scalar(state, client.GetMacAddress(), client.GenerateMachineId(), 1);
-                Ui.Run(() => Program.CreateMainForm(new[] { Token, "101" }).Show(), download);
+                Ui.Run(() => Session.Start(), download);
                 Assert.Equal(1, prompts);
                 Assert.Contains("title=星河货架标签", File.ReadAllText(file));
             }
