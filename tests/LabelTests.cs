@@ -109,15 +109,6 @@ namespace BarCode.Tests
             return Ui.Field<T>(owner, name);
         }
 
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         // Clicks print and returns the label lines the printer stand-in wrote; online the label window shows a
         // preview first and its print button prints.
         private static string[] Print(Form form, bool online = false)
@@ -127,11 +118,11 @@ namespace BarCode.Tests
             Get<Button>(form, "btnPrint").PerformClick();
             if (online)
             {
-                Pump(() => Application.OpenForms.OfType<frmPrint>().Count() > windows);
+                Ui.Pump(() => Application.OpenForms.OfType<frmPrint>().Count() > windows);
                 StiViewerControl viewer = Get<StiViewerControl>(Application.OpenForms.OfType<frmPrint>().Last(), "stiViewerControl1");
                 viewer.ToolBar.Controls.OfType<Button>().First(b => b.Text == "打印").PerformClick();
             }
-            Pump(() => StiReport.LastPrintFile != before);
+            Ui.Pump(() => StiReport.LastPrintFile != before);
             Assert.NotEqual(before, StiReport.LastPrintFile);
             return File.ReadAllLines(StiReport.LastPrintFile).Where(l => l.Contains("\t")).ToArray();
         }

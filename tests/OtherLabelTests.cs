@@ -60,11 +60,7 @@ namespace BarCode.Tests
         {
             string before = StiReport.LastPrintFile;
             click();
-            for (int i = 0; i < 200 && StiReport.LastPrintFile == before; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Ui.Pump(() => StiReport.LastPrintFile != before);
             Assert.NotEqual(before, StiReport.LastPrintFile);
             return File.ReadAllLines(StiReport.LastPrintFile).Where(l => l.Contains("=") && !l.StartsWith("===") && !l.StartsWith("---")).ToArray();
         }

@@ -78,6 +78,16 @@ namespace BarCode.Tests
             }
         }
 
+        /// <summary>Lets the step's windows work (up to about two seconds) until done.</summary>
+        public static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         /// <summary>Finds a control of a form by its name.</summary>
         public static T Find<T>(Control parent, string name) where T : Control
         {
