@@ -86,8 +86,9 @@ namespace BarCode.Tests
             Session.SignIn();
             long printed = Session.Number(Printed, new[] { 103, 121 });
             long batches = Session.Number("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)");
-            string[] checkedRows = null, line = null, returned = null;
+            string[] checkedRows = null, line = null, returned = null, order = null;
             Dictionary<string, int> counts = null;
+            KeyValuePair<string, int> ordered = default(KeyValuePair<string, int>);
             Ui ui = Ui.Run(() =>
             {
                 Form form = Open("frmBarCodeByPT", "PP");
@@ -114,8 +115,19 @@ namespace BarCode.Tests
                 Get<TabControl>(form, "tabMain").SelectedIndex = 1;
                 Check(form, "gvDetail", "cb_checks", 0);
                 returned = Print(() => Click(form, "btnPrint"));
+
+                form = Open("frmBarCodeByPT", "PO");
+                Get<TextBox>(form, "txtBillCode").Text = "po0002";
+                Click(form, "btnSearch");
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Get<DataGridView>(form, "gvBill"), new object[] { new DataGridViewCellEventArgs(1, 0) });
+                Assert.Equal(3, Column(form, "gvDetail", "配件编码").Count);
+                Check(form, "gvDetail", "cb_checks", 0);
+                ordered = Counts(form).First(c => c.Key == Column(form, "gvDetail", "配件编码")[0]);
+                order = Print(() => Click(form, "btnPrint"));
             });
             Assert.Equal(new[] { "请选择要打印的数据！" }, ui.Messages);
+            Assert.Equal(ordered.Value, Labels(order, "配件编码", ordered.Key));
             Assert.All(counts, c => Assert.Equal(c.Value, Labels(checkedRows, "配件编码", c.Key)));
             Assert.Equal(printed + counts.Values.Sum() + line.Length + returned.Length, Session.Number(Printed, new[] { 103, 121 }));
             Assert.Equal(batches + 1, Session.Number("SELECT count(*) FROM batch_label_prints WHERE detailid IN (SELECT detailid FROM label_bill_details WHERE mid = 103)"));
@@ -273,10 +285,14 @@ namespace BarCode.Tests
                 Get<DateTimePicker>(form, "dateBegin").Value = DateTime.Today.AddDays(-7);
                 ComCheckBoxList stores = Get<ComCheckBoxList>(form, "comCheckBoxList");
                 Ui.Field<Button>(stores, "btnDrop").PerformClick();
-                Ui.Field<CheckedListBox>(stores, "lstItems").SetItemChecked(0, true);
+                CheckedListBox list = Ui.Field<CheckedListBox>(stores, "lstItems");
+                // every store lies inside the drop-down, where a click reaches it
+                int bottom = list.Top + list.GetItemRectangle(list.Items.Count - 1).Bottom;
+                Assert.InRange(bottom, list.ItemHeight, Ui.Field<ToolStripDropDown>(stores, "ddItems").ClientSize.Height);
+                list.SetItemChecked(0, true);
                 Click(form, "btnSearch");
                 Assert.Empty(Column(form, "gvStkDetail", "单号"));
-                Ui.Field<CheckedListBox>(stores, "lstItems").SetItemChecked(1, true);
+                list.SetItemChecked(1, true);
                 Assert.Equal("1,2,", stores.GetItemValue());
                 Click(form, "btnSearch");
                 Assert.Equal(new[] { "ST0001", "ST0003" }, Column(form, "gvStkDetail", "单号").Distinct().OrderBy(n => n));

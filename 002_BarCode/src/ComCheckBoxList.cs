@@ -125,12 +125,13 @@ namespace BarCode
             return property == null ? item : property.GetValue(item);
         }
 
+        // Sized once shown: the list's item height is known only then, and a size set before Show leaves the list
+        // outside the drop-down under Mono.
         private void btnDrop_Click(object sender, EventArgs e)
         {
+            ddItems.Show(this, new Point(0, Height));
             int height = Math.Min(Math.Max(lstItems.Items.Count, 1) * lstItems.ItemHeight + 4, 200);
             hostItems.Size = new Size(Width, height);
-            lstItems.Size = hostItems.Size;
-            ddItems.Show(this, new Point(0, Height));
         }
 
         // ItemCheck comes before the check changes, so the text is built with the new state of e.Index.

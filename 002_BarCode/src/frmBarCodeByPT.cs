@@ -496,7 +496,8 @@ namespace BarCode
             this.ControlBox = true;
             this.dtpDateBegin.Value = DateTime.Now.Date.AddDays(-7);
             InitializeData();
-            if (this.CurrentBillType.Code == "PP" || this.CurrentBillType.Code == "PT")
+            // PO too: tabControl1_Selected resets the warehouse and GetMids reads cb_check for every bill type.
+            if (this.CurrentBillType.Code == "PP" || this.CurrentBillType.Code == "PT" || this.CurrentBillType.Code == "PO")
             {
                 var dt = new BLLBarCode().GetStore();
                 var dr = dt.NewRow();
