@@ -69,22 +69,42 @@ namespace BarCode.Tests
             Assert.NotEqual(printFile, StiReport.LastPrintFile);
             Assert.Contains(viewer(), File.ReadAllText(StiReport.LastPrintFile));
             Assert.Equal(qty + 1, PrintQty(1));
+
+            // the older mode names the bill by flagid and orderid
+            printFile = StiReport.LastPrintFile;
+            Ui.Run(() => Assert.True(StartBill(out viewer, "flagid=SS", "orderid=1", "rdlcid=" + rdlcId, "confirm=1").IsDisposed));
+            Assert.NotEqual(printFile, StiReport.LastPrintFile);
+            Assert.Equal(qty + 2, PrintQty(1));
         }
 
         [Fact]
-        public void RemotePrintSendsTheChosenHostAndCopies()
+        public void ACancelledPrintKeepsThePreviewWhosePrintAndRemotePrintWork()
         {
             string rdlcId = BillTemplate();
+            long qty = PrintQty(1);
+            string printFile = StiReport.LastPrintFile, shown = null, printed = null;
+            bool cancelled = false;
             Ui ui = Ui.Run(() =>
             {
                 Func<string> viewer;
-                Form bill = StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=" + rdlcId);
-                // The stand-in printer has no dialog to cancel, so the preview has closed; its remote print button still
-                // does what a click does.
-                BaseItem remote = Ui.Field<StiViewerControl>(bill, "stiViewerControl1").ToolBar.Items["tbRemotePrint"];
-                Ui.Field<EventHandler>(remote, "Click").Invoke(remote, EventArgs.Empty);
+                Form bill = StartBill(out viewer, "IsRDLCPrint=2", "billtype=SS", "id=1", "rdlcid=" + rdlcId, "confirm=1");
+                Assert.True(cancelled && bill.Visible);
+                Assert.Equal(printFile, StiReport.LastPrintFile);
+                shown = viewer();
+                Bar bar = Ui.Field<StiViewerControl>(bill, "stiViewerControl1").ToolBar;
+                bar.Controls.OfType<Button>().First(b => b.Text == "打印").PerformClick();
+                printed = File.ReadAllText(StiReport.LastPrintFile);
+                bar.Controls.OfType<Button>().First(b => b.Text == "RemotePrint").PerformClick();
             }, (form, run) =>
             {
+                if (!cancelled)
+                {
+                    return cancelled = Ui.PressPrint(form, "Cancel");
+                }
+                if (!(form is FrmMacs))
+                {
+                    return false;
+                }
                 ComboBox hosts = Ui.Find<ComboBox>(form, "cboMac");
                 if (hosts.Items.Count == 0)
                 {
@@ -96,6 +116,9 @@ namespace BarCode.Tests
                 form.BeginInvoke(new Action(() => ok.PerformClick()));
                 return true;
             });
+            Assert.Contains("docno=SS20240012\tbilldate=2024-05-06\tcustname=城东汽修厂\tamount=1280.00", shown);
+            Assert.Contains(shown, printed);
+            Assert.Equal(qty + 1, PrintQty(1));
             Assert.Equal(new[] { "已发送到打印主机：前台打印主机" }, ui.Messages);
             Assert.Equal("00-16-3E-2A-7C-02|3|" + rdlcId + "|1|SS", Session.Scalar(
                 "SELECT mac || '|' || num || '|' || rdlcid || '|' || billid || '|' || billtype FROM bill_remote_prints ORDER BY id DESC LIMIT 1"));

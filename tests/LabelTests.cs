@@ -447,6 +447,15 @@ namespace BarCode.Tests
                     Assert.Equal("公用", Select(grid, "大号标签A【复制】").Cells["类别"].Value);
                     Get<Button>(list, "btnDelete").PerformClick();
                     Assert.DoesNotContain("大号标签A【复制】", StyleNames(grid));
+                    // the last row, then a click into the list and another delete
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Select(grid, "大号标签A");
+                        Get<Button>(list, "btnCopyAdd").PerformClick();
+                        Assert.Equal("大号标签A【复制】", Select(grid, StyleNames(grid).Last()).Cells["名称"].Value);
+                        Get<Button>(list, "btnDelete").PerformClick();
+                    }
+                    Assert.Equal(new[] { "采购入库标签", "采购小标签", "通用配件标签", "大号标签A" }.OrderBy(n => n), StyleNames(grid).OrderBy(n => n));
                 })
                 .On<StyleCodeEdit>(edit =>
                 {
@@ -473,7 +482,8 @@ namespace BarCode.Tests
                     styles.SelectedIndex = styles.Items.Count - 1;
                     Assert.Equal(0, styles.SelectedIndex);
                 });
-                Assert.Equal(new[] { "保存成功", "保存成功", "已设为默认样式", "已设为公用样式", "确认要删除样式:大号标签A【复制】吗？", "删除成功" }, ui.Messages);
+                Assert.Equal(new[] { "保存成功", "保存成功", "已设为默认样式", "已设为公用样式" }
+                    .Concat(Enumerable.Repeat(new[] { "确认要删除样式:大号标签A【复制】吗？", "删除成功" }, 3).SelectMany(m => m)), ui.Messages);
                 Assert.Equal(1, Session.Number("SELECT count(*) FROM label_styles WHERE reportname LIKE '大号标签%'"));
                 Assert.Equal(80, Session.Number("SELECT width FROM label_styles WHERE reportname = '大号标签A'"));
                 Assert.Contains("show=配件编码,配件名称,条形码", (string)Session.Scalar("SELECT convert_from(reports, 'UTF8') FROM label_styles WHERE reportname = '大号标签A'"));

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -221,7 +222,13 @@ namespace BarCode.Tests
             {
                 StyleEdit edit = (StyleEdit)Program.CreateMainForm(new[] { "styleedit", "add", "SS", "1", "0", "0" });
                 edit.Show();
-                TextBox template = Ui.Field<StiDesignerControl>(edit, "stiDesignerControl1").Controls.OfType<TextBox>().Single();
+                // laid out apart, the designer filling the window below the name and the buttons
+                Control[] parts = edit.Controls.Cast<Control>().ToArray();
+                Assert.All(parts, a => Assert.DoesNotContain(parts, b => a != b && a.Bounds.IntersectsWith(b.Bounds)));
+                Assert.Equal(new[] { "保存", "关闭" }, new[] { Ui.Find<Button>(edit, "btnSave").Text, Ui.Find<Button>(edit, "btnClose").Text });
+                StiDesignerControl designer = Ui.Field<StiDesignerControl>(edit, "stiDesignerControl1");
+                Assert.Equal(edit.ClientSize, new Size(designer.Right, designer.Bottom));
+                TextBox template = designer.Controls.OfType<TextBox>().Single();
                 Ui.Find<TextBox>(edit, "textBox1").Text = "销售单新样式";
                 template.Text = "title=销售单A\nshow=docno\n";
                 Ui.Find<Button>(edit, "btnSave").PerformClick();

@@ -25,7 +25,7 @@ namespace BarCode.Tests
 
         /// <summary>
         /// Runs the step; onDialog gets each other modal form shown (again on each tick, never re-entered) and returns
-        /// true once it has answered it.
+        /// true once it has answered it; a print dialog it does not answer is confirmed.
         /// </summary>
         public static Ui Run(Action step, Func<Form, Ui, bool> onDialog = null)
         {
@@ -107,6 +107,15 @@ namespace BarCode.Tests
             return (T)field.GetValue(owner);
         }
 
+        /// <summary>Presses a button of the print dialog ("OK" prints, "Cancel" does not); false for any other form.</summary>
+        public static bool PressPrint(Form form, string button)
+        {
+            Button press = form.GetType().Name == "DialogForm" && form.Text == "Print"
+                ? form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == button) : null;
+            press?.PerformClick();
+            return press != null;
+        }
+
         private void Answer()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -121,9 +130,10 @@ namespace BarCode.Tests
                     Messages.Add(Field<string>(form, "msgbox_text"));
                     Field<Button[]>(form, "buttons")[0].PerformClick();
                 }
-                else if (form.Modal && _onDialog != null && _busy.Add(form))
+                else if (form.Modal && _busy.Add(form))
                 {
-                    if (_onDialog(form, this))
+                    // A print dialog that the step's own answers leave is confirmed, as a user printing would.
+                    if ((_onDialog != null && _onDialog(form, this)) || PressPrint(form, "OK"))
                     {
                         _done.Add(form);
                     }

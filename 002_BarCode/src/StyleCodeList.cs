@@ -315,9 +315,11 @@ namespace BarCode
             ResponsePacket _ref = bll.BarCodeStyleDelete(_c.ToInt(erpbillid));
             // Only the local row is removed on success instead of reloading, so the grid keeps its
             // other rows and the scroll position. It is deleted from the bound table: removing the
-            // grid row alone leaves the table row in place under Mono.
+            // grid row alone leaves the table row in place under Mono. The current cell is left first: Mono keeps it
+            // on a removed last row, and the next click into the grid then fails.
             if (_ref.State > 0)
             {
+                dGridView.CurrentCell = null;
                 ((DataRowView)dGridView.Rows[rowsindex].DataBoundItem).Delete();
             }
             MessageBox.Show(_ref.Message);

@@ -770,7 +770,9 @@ namespace Client.BELROBEX.Forms
         {
             if (_c.ToInt(DictionaryUtil.Get<string>(this.DictionaryArgs, "confirm")) == 1)
             {
-                var packet = new BLLPrint().UpdatePrintQty(_c.ToString(this.DictionaryArgs["billtype"]), _c.ToInt(this.DictionaryArgs["id"]), _c.ToInt(this.DictionaryArgs["userid"]), _c.ToInt(this.IsView), TenantContext.FromFrmArgs(this.CurrentFrmArgs));
+                // The bill as the remote print takes it in both modes: BillId is only a placeholder in mode 2.
+                string id = IsRdlcPrint == 2 ? this.GetDictionaryValue(DictionaryArgs, "id") : this.BillId;
+                var packet = new BLLPrint().UpdatePrintQty(this.BillType, _c.ToInt(id), _c.ToInt(this.DictionaryArgs["userid"]), _c.ToInt(this.IsView), TenantContext.FromFrmArgs(this.CurrentFrmArgs));
                 if (packet.State == 1)
                 {
                     // Success is recorded in the shared argument dictionary, where the caller can
