@@ -432,6 +432,11 @@ namespace BarCode.Tests
                 {
                     grid = Get<DataGridView>(list, "dGridView");
                     Assert.Equal(new[] { "采购入库标签", "采购小标签", "通用配件标签" }, StyleNames(grid));
+                    // the last line of the list, another row, then a refresh lists every style
+                    grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["名称"];
+                    Select(grid, "采购小标签");
+                    Get<Button>(list, "btnRefresh").PerformClick();
+                    Assert.Equal(new[] { "采购入库标签", "采购小标签", "通用配件标签" }, StyleNames(grid));
                     Get<Button>(list, "btnAdd").PerformClick();
                     Select(grid, "大号标签");
                     Get<Button>(list, "btnEdit").PerformClick();

@@ -132,6 +132,7 @@ namespace BarCode
             // 
             // dGridView
             // 
+            this.dGridView.AllowUserToAddRows = false;
             this.dGridView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
