@@ -52,6 +52,7 @@ namespace BarCode.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true; // a step left hanging does not keep the test run from ending
             thread.Start();
             if (!thread.Join(TimeSpan.FromSeconds(60)))
             {
