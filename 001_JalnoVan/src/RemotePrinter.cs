@@ -199,6 +199,10 @@ namespace JalnoVan
 			}
 			foreach (RemoteConnection item in list)
 			{
+				if (item == null)
+				{
+					continue;
+				}
 				ShowMessage($"订阅头:{item.Filter},状态:{(item.IsStart ? "正常" : "异常")},连接次数:{item.RestCount},主机:{item.Host},ClientId:{item.ClientId},模式:{item.Mode}");
 			}
 		}
@@ -221,6 +225,10 @@ namespace JalnoVan
 				}
 				foreach (RemoteConnection item in list)
 				{
+					if (item == null)
+					{
+						continue;
+					}
 					item.RestConn();
 					ShowMessage($"订阅头:{item.Filter},状态:{(item.IsStart ? "正常" : "异常")},连接次数:{item.RestCount},主机:{item.Host},ClientId:{item.ClientId}");
 				}
