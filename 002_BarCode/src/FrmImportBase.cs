@@ -284,6 +284,7 @@ namespace BarCode
 
       if (workbook == null)
       {
+        loading.SetBtnClose(true);
         return;
       }
 
