@@ -42,6 +42,7 @@ namespace BarCode
         private string _sqlWhere = string.Empty;
         private BillType _bt = null;
         private SortOrder gvDirection;
+        private EventHandler styleIndexChanged;
 
         public FrmShipArea()
         {
@@ -72,9 +73,10 @@ namespace BarCode
 
             // "EDIT" is always the last item; the handler below relies on that position.
             cbReportStyle.Items.Add(new ComboxItem { Text = "编辑样式", Value = "EDIT" });
-            // This handler is attached every time InitializeData runs, and btnEditStyle_Click runs
-            // it again, so after each style edit one more handler fires per selection change.
-            cbReportStyle.SelectedIndexChanged += (s, e) =>
+            // btnEditStyle_Click runs InitializeData again, so the handler from the previous run is
+            // removed before the new one is attached; one handler fires per selection change.
+            cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s, e) =>
             {
                 ComboxItem item = cbReportStyle.SelectedItem as ComboxItem;
 
@@ -87,6 +89,7 @@ namespace BarCode
                     if (gvShipArea.DataSource == null)
                     {
                         MessageBox.Show("请先查询");
+                        cbReportStyle.SelectedIndex = cbReportStyle.Items.Count > 1 ? 0 : -1;
                         return;
                     }
 
@@ -108,7 +111,8 @@ namespace BarCode
                     StyleCodeList scl = new StyleCodeList(this.BillType.Code, dtsq);
                     scl.ShowDialog();
                 }
-            };
+            });
+            cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             #endregion
             #region 物流区
             DataTable dtLogisticsarea = new BLLBarCode().GetLogisticsArea();
