@@ -745,6 +745,7 @@ namespace BarCode
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             finally
             {
