@@ -15,17 +15,21 @@ namespace BarCode.Tests
         {
             object rdlcId = Session.Scalar("INSERT INTO rdlc_styles (rentid, chainid, flagid, reportname, reports) VALUES (1, 101, 'SS', '销售单',"
                 + " convert_to(E'title=销售单\\nshow=docno,custname,prodname,qty\\n', 'UTF8')) RETURNING id");
-            string shown = null;
-            Ui.Run(() =>
+            // the second view loads the report compiled by the first from the cache
+            for (int i = 0; i < 2; i++)
             {
-                Form view = Program.CreateMainForm(new[] { Session.Token, "SS", "1", rdlcId.ToString(), "0", "101" });
-                view.Show();
-                StiViewerControl viewer = Ui.Field<StiViewerControl>(view, "stiViewerControl1");
-                shown = viewer.Controls.OfType<TextBox>().First().Text;
-            });
-            Assert.Contains("SS20240012", shown);
-            Assert.Contains("城东汽修厂", shown);
-            Assert.Contains("刹车片", shown);
+                string shown = null;
+                Ui.Run(() =>
+                {
+                    Form view = Program.CreateMainForm(new[] { Session.Token, "SS", "1", rdlcId.ToString(), "0", "101" });
+                    view.Show();
+                    StiViewerControl viewer = Ui.Field<StiViewerControl>(view, "stiViewerControl1");
+                    shown = viewer.Controls.OfType<TextBox>().First().Text;
+                });
+                Assert.Contains("SS20240012", shown);
+                Assert.Contains("城东汽修厂", shown);
+                Assert.Contains("刹车片", shown);
+            }
         }
 
         [Fact]

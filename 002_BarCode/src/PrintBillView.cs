@@ -34,7 +34,6 @@ namespace BarCode
             if (args.Length < 6)
             {
                 MessageBox.Show("参数异常，打印失败？");
-                Close();
                 return;
             }
             Token = args[0];
@@ -59,6 +58,11 @@ namespace BarCode
 
         private void PrintBillView_Load(object sender, EventArgs e)
         {
+            if (Token == null)
+            {
+                Close();
+                return;
+            }
             var userid = new BLLBarCode().CheckUserByToken(Token, ChainId);
             if (userid == 0)
             {
@@ -133,21 +137,25 @@ namespace BarCode
                 }
 
                 //生成程序集名称
-                string reportAssemblyName = ".";
-                reportAssemblyName = Path.Combine(reportAssemblyName, @"\ReportStyle\");
+                string reportAssemblyName = Application.StartupPath;
+                reportAssemblyName = Path.Combine(reportAssemblyName, "ReportStyle");
                 reportAssemblyName = Path.Combine(reportAssemblyName, report.GetReportAssemblyCacheName());
                 if (File.Exists(reportAssemblyName) == true)
                 {
                     Application.DoEvents();
                     //调用已经编译好的代码
                     report = StiReport.GetReportFromAssembly(reportAssemblyName);
+                    report.RegData(_c.ToString(resp.GetResultItemValue("main_name")),
+                                        resp.GetResultItemValue("main_data") as DataTable);
+                    report.RegData(_c.ToString(resp.GetResultItemValue("body_name")),
+                                        resp.GetResultItemValue("body_data") as DataTable);
                 }
                 else
                 {
                     Application.DoEvents();
                     if (!Directory.Exists(Application.StartupPath + @"\ReportStyle\"))
                         Directory.CreateDirectory(Application.StartupPath + @"\ReportStyle\");
-                    report.Compile(Application.StartupPath + reportAssemblyName);
+                    report.Compile(reportAssemblyName);
                 }
 
                 Application.DoEvents();
