@@ -40,6 +40,7 @@ namespace BarCode
             if (StyleFileName.ToInt() <= 0 && string.IsNullOrEmpty(StyleId))
             {
                 MessageBox.Show("无打印样式，无法打印！");
+                return;
             }
             bool havenumber = false;
             // Adds a usercode column that defaults to the current user, so layouts can bind to it.
