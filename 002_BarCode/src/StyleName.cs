@@ -57,11 +57,11 @@ namespace BarCode
         {
             get
             {
-                return cbPrinterName.SelectedText;
+                return cbPrinterName.Text;
             }
             set
             {
-                cbPrinterName.SelectedText = value;
+                cbPrinterName.Text = value;
             }
         }
 
