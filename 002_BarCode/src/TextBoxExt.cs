@@ -169,6 +169,8 @@ namespace BarCode
 
         private Point Point2Form()
         {
+            if (this.Parent is Form)
+                return this.Location;
             return new Point
             {
                 X =  this.Location.X + this.Parent.Location.X,
@@ -180,6 +182,7 @@ namespace BarCode
 
         void m_lstShowChoice_DrawItem(object sender, DrawItemEventArgs e)
         {
+            if (e.Index < 0) return;
             // The background is filled with e.BackColor so the selection highlight shows.
             e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
             StringFormat sf = new StringFormat();
