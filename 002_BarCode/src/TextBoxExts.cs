@@ -162,9 +162,9 @@ namespace BarCode
         {
             int x = 0, y = this.Location.Y;
             Control parent = this.Parent;
-            while (parent != null && !parent.GetType().IsAssignableFrom(typeof(Form)))
+            while (parent != null && !(parent is Form))
             {
-                x += parent.Padding.Left;
+                x += parent.Location.X;
                 y += parent.Location.Y;
                 parent = parent.Parent;
             }
@@ -174,6 +174,8 @@ namespace BarCode
         ///重画提示框的字符串
         private void m_lstShowChoice_DrawItem(object sender, DrawItemEventArgs e)
         {
+            if (e.Index < 0)
+                return;
             e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
             StringFormat tStrPoint = new StringFormat();
             tStrPoint.LineAlignment = StringAlignment.Center;
