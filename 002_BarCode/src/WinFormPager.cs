@@ -81,12 +81,14 @@ namespace BarCode
             this._currentPage = 1;
             this.cbPageSize.DisplayMember = "Text";
             this.cbPageSize.ValueMember = "Value";
+            int pageSize = this._pageSize;
             // Assigning DataSource can raise SelectedIndexChanged, which runs the page-size
             // handler and resets to page 1.
             this.cbPageSize.DataSource = new List<ComboxItem>() {
                     new ComboxItem("30", "PageSize30")
                     , new ComboxItem("50", "PageSize50")
                     , new ComboxItem("100", "PageSize100") };
+            this._pageSize = pageSize;
 
             this.InitPageInfo();
         }
@@ -335,6 +337,7 @@ namespace BarCode
         {
             // Any size change starts again from page 1.
             this._pageSize = _c.ToInt(cbPageSize.SelectedItem);
+            this.InitPageInfo();
             RefreshData(1);
         }
         #endregion
