@@ -133,7 +133,8 @@ namespace BarCode
                 {
                     cbReportStyle.Items.Add(new ComboxItem() { Text = dt[key], Value = key.ToString() });
                 }
-                this.cbReportStyle.SelectedIndexChanged += (s, e) =>
+                this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                 {
                     ComboxItem item = this.cbReportStyle.SelectedItem as ComboxItem;
                     if (item == null)
@@ -160,7 +161,8 @@ namespace BarCode
                             sclForm.ShowDialog();
                         }
                     }
-                };                
+                });
+                this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
 
             if (cbReportStyle.Items.Count > 0)
@@ -476,7 +478,7 @@ namespace BarCode
                 else
                 {
                     orderBy = string.Format("nlssort({0},'NLS_SORT=SCHINESE_PINYIN_M')", gvDetail.Columns[sortingcolumn].Name);
-                    if (orderBy.Equals("包装数", StringComparison.OrdinalIgnoreCase))
+                    if (gvDetail.Columns[sortingcolumn].Name.Equals("包装数", StringComparison.OrdinalIgnoreCase))
                     {
                         orderBy = " cast(v.包装数 as number)";
                     }
@@ -1314,9 +1316,10 @@ namespace BarCode
         {
             if (e.ColumnIndex == 0)
             {
-                if (this.gvBill.Rows.Count > 0)
+                if (this.gvDetail.Rows.Count > 0)
                 {
-                    this.gvDetail.CurrentCell.OwningColumn.Selected = false;
+                    if (this.gvDetail.CurrentCell != null)
+                        this.gvDetail.CurrentCell.OwningColumn.Selected = false;
                     if (_c.ToBoolean(this.gvDetail.Rows[0].Cells["cb_checks"].Value))
                     {
                         foreach (DataGridViewRow row in this.gvDetail.Rows)
@@ -1422,6 +1425,7 @@ namespace BarCode
         private int sortingcolumn = 0; //列号
         private SortOrder gvDirection; //升序还是降序
         private SortOrder gvDetailDirection;
+        private EventHandler styleIndexChanged;
 
         #endregion
 

@@ -141,6 +141,10 @@ CREATE TABLE label_styles
 CREATE OR REPLACE FUNCTION nlssort(anyelement, text) RETURNS bytea
     LANGUAGE sql IMMUTABLE AS $$ SELECT convert_to($1::text, 'GBK') $$;
 
+-- Oracle's NUMBER, which the client's orderBy fragments cast to (cast(v.包装数 as number)).
+DROP DOMAIN IF EXISTS number;
+CREATE DOMAIN number AS numeric;
+
 -- Bill lists ("v" of GetBarCodeMaster). Purchase, stock, sales and move bills:
 CREATE VIEW bc_master_bill AS
 SELECT b.id, b.docno AS 单号, b.billdate AS 单据日期, b.indate AS 入库日期, b.vendor AS 供应商名称,
