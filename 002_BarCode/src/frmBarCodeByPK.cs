@@ -20,6 +20,7 @@ namespace BarCode
 
         private SortOrder gvDirection;
         private bool _isOnLine;
+        private EventHandler styleIndexChanged;
         public bool IsOnline
         {
             get { return _isOnLine; }
@@ -70,10 +71,10 @@ namespace BarCode
                 {
                     cbReportStyle.Items.Add(new ComboxItem { Text = styles[key], Value = key.ToString() });
                 }
-                // A new handler is attached every time InitializeData runs offline, and
-                // btnEditRS_Click calls InitializeData again. After each edit, one selection can
-                // then open the style list more than once.
-                cbReportStyle.SelectedIndexChanged += (s, e) =>
+                // btnEditRS_Click calls InitializeData again, so the handler from the previous run is
+                // removed before the new one is attached.
+                cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                 {
                     ComboxItem item = cbReportStyle.SelectedItem as ComboxItem;
                     if (item == null)
@@ -105,7 +106,8 @@ namespace BarCode
                         frm.ShowDialog();
                     }
 
-                };
+                });
+                cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
 
 
