@@ -34,6 +34,7 @@ namespace BarCode
             InitializeComponent();
         }
         private int sortColumn = 0;
+        private EventHandler styleIndexChanged;
         private void InitializeData()
         {
             lblBillName.Text = CurrentBillType.Title;
@@ -54,7 +55,8 @@ namespace BarCode
                 {
                     cbReportStyle.Items.Add(new ComboxItem { Text = styleDic[id], Value = id.ToString() });
                 }
-                cbReportStyle.SelectedIndexChanged += delegate
+                cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = delegate
                 {
                     ComboxItem styleItem = cbReportStyle.SelectedItem as ComboxItem;
                     if (styleItem == null)
@@ -86,6 +88,7 @@ namespace BarCode
                         #endregion
                     }
                 };
+                cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
             if (cbReportStyle.Items.Count > 0)
             {
