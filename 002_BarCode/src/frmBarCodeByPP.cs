@@ -62,6 +62,7 @@ namespace BarCode {
             InitializeComponent();
         }
         int sortColumn = 0;
+        private EventHandler styleIndexChanged;
         /// <summary>
         /// Sets up the filter and style combos for the current bill code. It is called again after
         /// style editing, so it clears cbReportStyle before refilling it.
@@ -127,7 +128,8 @@ namespace BarCode {
                 new BLLBarCode().BarCodeStyleBind(cbReportStyle, CurrentBillType.Code);
                 // Local mode offers an "EDIT" entry in the style list. Picking it opens the
                 // style-code dialog over the bill grid's data instead of choosing a style.
-                cbReportStyle.SelectedIndexChanged += (s, e) => {
+                cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = (s, e) => {
                     ComboxItem item = cbReportStyle.SelectedItem as ComboxItem;
                     if (item == null)
                         return;
@@ -150,6 +152,7 @@ namespace BarCode {
                         frmStyleCodeList.ShowDialog();
                     }
                 };
+                cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
             if (cbReportStyle.Items.Count > 0) {
                 cbReportStyle.SelectedIndex = 0;
@@ -874,7 +877,7 @@ namespace BarCode {
         /// a pack size of 10 gives 3. A pack size of 0 gives 0.
         /// </summary>
         private void txtBZ_Leave(object sender, EventArgs e) {
-            if (string.IsNullOrEmpty(this.txtBZ.Text))
+            if (string.IsNullOrEmpty(this.txtBZ.Text) || this.gvDetail.SelectedRows.Count == 0)
                 return;
             decimal bz = _c.ToDecimal(this.txtBZ.Text);
             decimal printCnt = nudPrintCnt.Value;
