@@ -44,6 +44,7 @@ namespace BarCode
         /// 是否合并打印零件 1是合并打印
         /// </summary>
         public int IsMergePrint { get; set; }
+        private EventHandler styleIndexChanged;
         public frmBarCodeByPT()
         {
             this.InitializeComponent();
@@ -135,7 +136,8 @@ namespace BarCode
                         Value = id.ToString()
                     });
                 }
-                this.cbReportStyle.SelectedIndexChanged += (s, e) =>
+                this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                     {
                         var item = this.cbReportStyle.SelectedItem as ComboxItem;
                         if (item == null) return;
@@ -160,7 +162,8 @@ namespace BarCode
                             var frmCodeList = new StyleCodeList(CurrentBillType.Code, table);
                             frmCodeList.ShowDialog();
                         }
-                    };
+                    });
+                this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
             if (this.cbReportStyle.Items.Count > 0)
             {
@@ -293,7 +296,7 @@ namespace BarCode
             {
                 usql += " and v.whid=" + this.comboBox1.SelectedValue;
             }
-            var dt1 = this.cbType.SelectedValue.ToString() == "PPYC" ? "PPYC" : this.CurrentBillType.Code;
+            var dt1 = StringUtil._c.IfNull(this.cbType.SelectedValue) == "PPYC" ? "PPYC" : this.CurrentBillType.Code;
             var ds = new BLLBarCode().GetBarCodeDetailInFo(dt1, usql, orderBy, "", 1, 99999);
             if (ds == null)
                 return;
@@ -680,7 +683,8 @@ namespace BarCode
                 this.winFormPager1.Visible = false;
             }
             cbIsPrint.SelectedIndex = 0;
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+                comboBox1.SelectedIndex = 0;
             BindDetailData();
         }
         private void gvDetail_SelectionChanged(object sender, EventArgs e)
@@ -724,7 +728,7 @@ namespace BarCode
                     {
                         string id = StringUtil._c.IfNull(this.gvDetail.Rows[i].Cells["detailId"].Value);
                         string expr = string.Format("detailId='{0}'", id);
-                        if (this.cbType.Tag.ToString() == "PPYC")//批次打印
+                        if (StringUtil._c.IfNull(this.cbType.Tag) == "PPYC")//批次打印
                         {
                             string batchCode = StringUtil._c.IfNull(this.gvDetail.Rows[i].Cells["batchcode"].Value);
                             if (!string.IsNullOrWhiteSpace(batchCode))
@@ -962,7 +966,11 @@ namespace BarCode
                 sbId.AppendFormat("{0}_{1},", StringUtil._c.ToInt(dr["detailId"]), StringUtil._c.ToInt(dr["打印张数"]));
             }
             var bll = new BLLBarCode();
-            if (bll.UpdatePrintNumByPP(sbId.ToString(), string.Empty) == 1)
+            var updated = CurrentBillType.Code.Equals("PP", StringComparison.OrdinalIgnoreCase)
+                ? bll.UpdatePrintNumByPP(sbId.ToString(), string.Empty)
+                : CurrentBillType.Code.Equals("PT", StringComparison.OrdinalIgnoreCase)
+                ? bll.UpdatePrintNumFor(sbId.ToString(), CurrentBillType.Code) : 0;
+            if (updated == 1)
             {
                 BindDetailData(txtProdCode.Text, txtProdName.Text, txtBarCode.Text, txtProdarea.Text, txtProdCar.Text, "", true);
             }
@@ -992,7 +1000,7 @@ namespace BarCode
         {
             if (e.ColumnIndex == 0)//第一列
             {
-                if (gvBill.Rows.Count > 0)
+                if (gvDetail.Rows.Count > 0 && this.gvDetail.CurrentCell != null)
                 {
                     this.gvDetail.CurrentCell.OwningColumn.Selected = false;
                     if (StringUtil._c.ToBoolean(this.gvDetail.Rows[0].Cells["cb_checks"].Value))
