@@ -39,6 +39,7 @@ namespace BarCode
         }
 
         private System.ComponentModel.IContainer components = null;
+        private EventHandler styleIndexChanged;
 
         #region 构造函数
         public frmBarCodeBySD()
@@ -80,7 +81,8 @@ namespace BarCode
                         Value = key.ToString()
                     });
                 }
-                this.cbReportStyle.SelectedIndexChanged += new EventHandler((s, e) =>
+                this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                 {
                     ComboxItem cbi = cbReportStyle.SelectedItem as ComboxItem;
                     if (cbi == null)
@@ -108,6 +110,7 @@ namespace BarCode
                         frm.ShowDialog();
                     }
                 });
+                this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
             if (cbReportStyle.Items.Count > 0)
             {
@@ -259,7 +262,7 @@ namespace BarCode
             switch (CurrentBillType.Code)
             {
                 case "SD":
-                    if (dt.Columns.Contains(fieldName) || !dt.Columns.Contains("packages"))
+                    if (dt.Columns.Contains(fieldName) && dt.Columns.Contains("packages"))
                     {
                         foreach (DataRow dr in dt.Rows)
                         {
