@@ -19,6 +19,7 @@ namespace BarCode
         int sortColumn = 0;
 
         SortOrder gvDirection = SortOrder.Ascending;
+        private EventHandler styleIndexChanged;
         /// <summary>
         /// 是否联线版
         /// </summary>
@@ -104,7 +105,8 @@ namespace BarCode
                         Value = key.ToString()
                     });
                 }
-                this.cbReportStyle.SelectedIndexChanged += new EventHandler((s, e) =>
+                this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                 {
                     ComboxItem item = cbReportStyle.SelectedItem as ComboxItem;
                     if (item == null) return;
@@ -129,6 +131,7 @@ namespace BarCode
                         frm.ShowDialog();
                     }
                 });
+                this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
                 
             }
             if (cbReportStyle.Items.Count > 0)
@@ -373,7 +376,7 @@ namespace BarCode
                     break;
                 case "SE":
                 case "SK":
-                    if (dt.Columns.Contains(cntField) || !dt.Columns.Contains("bznumber"))
+                    if (dt.Columns.Contains(cntField) && dt.Columns.Contains("bznumber"))
                     {
                         foreach (DataRow row in dt.Rows)
                         {
@@ -670,7 +673,7 @@ namespace BarCode
                 {
                     for (int i = 0; i < gvDetail.Rows.Count; i++)
                     {
-                        if (_c.ToBoolean(this.gvDetail.Rows[i].Cells["cb_checks"].Value))
+                        if (this.gvDetail.Columns.Contains("cb_checks") && _c.ToBoolean(this.gvDetail.Rows[i].Cells["cb_checks"].Value))
                         {
                             hashMgr.Add(_c.IfNull(this.gvDetail.Rows[i].Cells["detailId"].Value) + _c.IfNull(this.gvDetail.Rows[i].Cells["批次码"].Value));
                         }
