@@ -32,6 +32,7 @@ namespace BarCode
         }
         private int sortColumn = 0;
         private SortOrder gvDirection;
+        private EventHandler styleIndexChanged;
         public frmBarCodeByTP()
         {
             InitializeComponent();
@@ -69,7 +70,8 @@ namespace BarCode
                     });
                 }
 
-                cbReportStyle.SelectedIndexChanged += (s, e) =>
+                cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+                styleIndexChanged = new EventHandler((s, e) =>
                     {
                         ComboxItem ci = cbReportStyle.SelectedItem as ComboxItem;
                         if (ci == null)
@@ -95,7 +97,8 @@ namespace BarCode
                             StyleCodeList lst = new StyleCodeList(CurrentBillType.Code, dtHead);
                             lst.ShowDialog();
                         }
-                    };
+                    });
+                cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             }
 
             if (cbReportStyle.Items.Count > 0)
@@ -279,7 +282,7 @@ namespace BarCode
                     break;
                 case "SE":
                 case "SK":
-                    if (dt.Columns.Contains(fieldName) || !dt.Columns.Contains("bznumber"))
+                    if (dt.Columns.Contains(fieldName) && dt.Columns.Contains("bznumber"))
                     {
                         foreach (DataRow dr in dt.Rows)
                         {
@@ -544,6 +547,8 @@ namespace BarCode
 
             if (gvDetail.SelectedRows.Count > 0)
             {
+                if (gvDetail.Columns.Contains("数量"))
+                    pNumber = _c.ToDecimal(gvDetail.SelectedRows[0].Cells["数量"].Value);
                 gvDetail.SelectedRows[0].Cells["打印张数"].Value = (bzNumber == 0 ? 0 : Math.Ceiling(pNumber / bzNumber));
 
             }
