@@ -334,6 +334,23 @@ namespace BarCode.Tests
         }
 
         [Fact]
+        public void StockFormCountsEachRowOnTheChosenBasis()
+        {
+            Session.SignIn();
+            Ui.Run(() =>
+            {
+                Form form = OpenMenu("KC");
+                Get<Button>(form, "BtnSerch").PerformClick();
+                DataGridView grid = Get<DataGridView>(form, "gvStkDetail");
+                grid.CurrentCell = grid.Rows[1].Cells["配件编码"];
+                Get<ComboBox>(form, "cbCntField").SelectedValue = "qty";
+                List<string> counts = Column(grid, "打印张数");
+                Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Select(r => Math.Ceiling(Convert.ToDecimal(r.Cells["printNumber"].Value)).ToString()), counts);
+                Assert.True(counts.Distinct().Count() > 1);
+            });
+        }
+
+        [Fact]
         public void StockFormOfTheFourArgumentStartPrints()
         {
             Session.SignIn();

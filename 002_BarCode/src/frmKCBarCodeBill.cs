@@ -37,6 +37,7 @@ namespace BarCode
         //排序列
         private int sortColumn = 0;
         private SortOrder gvDirection;
+        private EventHandler styleIndexChanged;
         string sqlDataWhere=string.Empty;
 
         public frmKCBarCodeBill()
@@ -85,7 +86,8 @@ namespace BarCode
                 cbReportStyle.SelectedIndex = 0;
             cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
 
-            cbReportStyle.SelectedIndexChanged += (s, e) =>
+            cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s, e) =>
             {
                 ComboxItem item = this.cbReportStyle.SelectedItem as ComboxItem;
                 if (item == null) return;
@@ -110,7 +112,8 @@ namespace BarCode
                         eform.ShowDialog();
                     }
                 }
-            };
+            });
+            cbReportStyle.SelectedIndexChanged += styleIndexChanged;
         }
 
         /// <summary>
@@ -169,7 +172,7 @@ namespace BarCode
                     switch (cbbProdCodeOpera.SelectedIndex)
                     {
                         case 1://右匹配
-                            strWhere += string.Format(" and (upper(regexp_replace(v.配件编码,'\\s','')) like '%{0}' or upper(regexp_replace(v.oldcode,'\\s','')) like '{0}%')", oldCode);
+                            strWhere += string.Format(" and (upper(regexp_replace(v.配件编码,'\\s','')) like '%{0}' or upper(regexp_replace(v.oldcode,'\\s','')) like '%{0}')", oldCode);
                             break;
                         case 2://左匹配
                             strWhere += string.Format(" and (upper(regexp_replace(v.配件编码,'\\s','')) like '{0}%' or upper(regexp_replace(v.oldcode,'\\s','')) like '{0}%')", oldCode);
@@ -187,7 +190,7 @@ namespace BarCode
                     switch (cbbProdCodeOpera.SelectedIndex)
                     {
                         case 1://右匹配
-                            strWhere += string.Format(" and (upper(v.配件编码) like '%{0}' or upper(v.oldcode) like '{0}%')", oldCode);
+                            strWhere += string.Format(" and (upper(v.配件编码) like '%{0}' or upper(v.oldcode) like '%{0}')", oldCode);
                             break;
                         case 2://左匹配
                             strWhere += string.Format(" and (upper(v.配件编码) like '{0}%' or upper(v.oldcode) like '{0}%')", oldCode);
@@ -717,7 +720,9 @@ namespace BarCode
             {
                 decimal cnt = Math.Ceiling(XFrame.Util._c.ToDecimal(this.gvStkDetail.SelectedRows[0].Cells["打印张数"].Value));
                 if (cnt < 0) cnt = 0;
+                this.nudPrintCnt.ValueChanged -= this.nudPrintCnt_ValueChanged;
                 this.nudPrintCnt.Value = cnt;
+                this.nudPrintCnt.ValueChanged += this.nudPrintCnt_ValueChanged;
             }
 
             var currentcell = this.gvStkDetail.CurrentCell;
