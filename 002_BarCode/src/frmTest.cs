@@ -45,6 +45,8 @@ namespace BarCode
 
                 // DataSource must be cleared first, because Items.Clear throws while a DataSource
                 // is bound.
+                string typedText = comboBox1.Text;
+                int caret = comboBox1.SelectionStart;
                 comboBox1.DataSource = null;
                 comboBox1.Items.Clear();
                 comboBox1.DataSource = dt.DefaultView;
@@ -55,6 +57,10 @@ namespace BarCode
 
                 // Opening the drop-down shows the results without a click.
                 comboBox1.DroppedDown = true;
+                comboBox1.SelectedIndex = -1;
+                comboBox1.Text = typedText;
+                comboBox1.SelectionStart = Math.Min(caret, typedText.Length);
+                comboBox1.SelectionLength = 0;
             }
 
         }
