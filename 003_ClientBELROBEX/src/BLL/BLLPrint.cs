@@ -83,9 +83,10 @@ namespace Client.BELROBEX.BLL
             packet.SetParameter("rentId", rentid);
             if (_c.ToInt(chainidstr) > 0)
                 packet.SetParameter("chainId", chainidstr);
-            else
+            else if (ctx != null)
                 packet.SetParameter("chainId", ctx.ChainId);
-            packet.SetParameter("userId", ctx.ErpUserId);
+            if (ctx != null)
+                packet.SetParameter("userId", ctx.ErpUserId);
             foreach (KeyValuePair<string, string> item in dic)
             {
                 packet.ReplaceParameter(item.Key, item.Value);
@@ -116,9 +117,10 @@ namespace Client.BELROBEX.BLL
             packet.SetParameter("rentId", rentid);
             if (_c.ToInt(chainidstr) > 0)
                 packet.SetParameter("chainId", chainidstr);
-            else
+            else if (ctx != null)
                 packet.SetParameter("chainId", ctx.ChainId);
-            packet.SetParameter("userId", ctx.ErpUserId);
+            if (ctx != null)
+                packet.SetParameter("userId", ctx.ErpUserId);
             foreach (KeyValuePair<string, string> item in dic)
             {
                 packet.SetParameter(item.Key, item.Value);
