@@ -68,9 +68,10 @@ namespace Client.BELROBEX.Forms
         int icount = 0;
         private void FrmPing_Load(object sender, EventArgs e)
         {
-            // System.Timers.Timer raises Elapsed on a thread-pool thread, so SetPingResult runs
-            // off the UI thread.
+            // SynchronizingObject marshals Elapsed onto the form's thread, so SetPingResult runs
+            // on the UI thread.
             this.t = new System.Timers.Timer(1000);
+            t.SynchronizingObject = this;
             t.Elapsed += new ElapsedEventHandler(SetPingResult);
             t.AutoReset = true;
             t.Enabled = true;
@@ -104,8 +105,13 @@ namespace Client.BELROBEX.Forms
             }
             catch (Exception ex)
             {
-                // An error in a single ping is logged and does not stop the timer.
+                // An error in a single ping is logged and still counts as a round.
                 Loger.WriteErrorLog(ex.Message, ex);
+                icount++;
+                if (icount > 40)
+                {
+                    this.t.Enabled = false;
+                }
             }
         }
         protected override void OnClosed(EventArgs e)
