@@ -448,9 +448,9 @@ namespace Client.BELROBEX.Forms
                     var result = dialog.ShowDialog();
                     if (result == DialogResult.OK)
                     {
-                        // The result of the PrintDialog decides only whether printing goes ahead.
-                        // The printer chosen in that dialog is not passed to report.Print.
-                        report.Print(false);
+                        // The result of the PrintDialog decides whether printing goes ahead, and
+                        // the settings chosen in that dialog are passed to report.Print.
+                        report.Print(false, dialog.PrinterSettings);
                         this.PrintCountAdd();
                     }
                 };
@@ -748,7 +748,7 @@ namespace Client.BELROBEX.Forms
                 // confirms. Otherwise the preview stays open.
                 this.stiViewerControl1.Report.Print();
 
-                if (this.report.CompiledReport.PrinterSettings.PrintDialogResult == DialogResult.OK)
+                if ((this.report.CompiledReport ?? this.report).PrinterSettings.PrintDialogResult == DialogResult.OK)
                 {
                     this.PrintCountAdd();
                     this.Dispose(report);
