@@ -39,6 +39,7 @@ namespace BarCode
         private string _sqlWhere = string.Empty;
         private int sortColumn = 0;
         private SortOrder gvDirection = SortOrder.Ascending;
+        private EventHandler styleIndexChanged;
         
         protected override void Dispose( bool disposing )
         {
@@ -357,7 +358,8 @@ namespace BarCode
             }
             // "EDIT" is appended after the default is chosen, so it is never selected on load.
             cbReportStyle.Items.Add(new ComboxItem() { Text = "编辑样式", Value = "EDIT" });
-            this.cbReportStyle.SelectedIndexChanged+=new EventHandler((s,e)=>{
+            this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s,e)=>{
                 ComboxItem item= cbReportStyle.SelectedItem as ComboxItem;
                 if (item == null) return;
                 if (item.Value.Equals("EDIT",StringComparison.OrdinalIgnoreCase))
@@ -385,6 +387,7 @@ namespace BarCode
                     list.ShowDialog();
                 }
             });
+            this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
 
             DataTable dtWhname = new BLLBarCode().GetStore();
             DataRow drWhname = dtWhname.NewRow();

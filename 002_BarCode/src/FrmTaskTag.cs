@@ -17,6 +17,7 @@ namespace BarCode
         }
 
         private BillType _bt;
+        private EventHandler styleIndexChanged;
 
         /// <summary>
         /// 单据类型
@@ -61,7 +62,8 @@ namespace BarCode
             cbReportStyle.Items.Add(new ComboxItem { Text = "编辑样式", Value = "EDIT" });
             // This is attached after the initial selection, so loading the list does not open the
             // editor.
-            cbReportStyle.SelectedIndexChanged += new EventHandler((s, e) =>
+            cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s, e) =>
             {
                 ComboxItem item = cbReportStyle.SelectedItem as ComboxItem;
                 if (null == item)
@@ -96,6 +98,7 @@ namespace BarCode
                     return;
                 }
             });
+            cbReportStyle.SelectedIndexChanged += styleIndexChanged;
 
             DataTable dtLogisticsArea = new  BarCode.BLLBarCode().GetLogisticsArea();
             if (null != dtLogisticsArea)

@@ -10,6 +10,7 @@ namespace BarCode
     public partial class frmAccessoryByBill : XFrame.Win.Forms.BaseForm
     {
         private BillType _bt;
+        private EventHandler styleIndexChanged;
 
         public BillType BillType
         {
@@ -44,7 +45,8 @@ namespace BarCode
             {
                 cbReportStyle.Items.Add(new ComboxItem { Text = dicFiles[code], Value = code.ToString() });
             }
-            this.cbReportStyle.SelectedIndexChanged += (s, e) =>
+            this.cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s, e) =>
             {
                 ComboxItem comboxItem = cbReportStyle.SelectedItem as ComboxItem;
                 if (comboxItem == null) return;
@@ -77,7 +79,8 @@ namespace BarCode
                     StyleCodeList codeList = new StyleCodeList(this.BillType.Code, dt);
                     codeList.ShowDialog();
                 }
-            };
+            });
+            this.cbReportStyle.SelectedIndexChanged += styleIndexChanged;
         }
 
         private static string EscapeSql(string value)

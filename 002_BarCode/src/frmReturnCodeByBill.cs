@@ -66,6 +66,7 @@ namespace BarCode
         private WinFormPager winFormPager1;
         private Button btnEdit;
         BLLBarCode bll = new BLLBarCode();
+        private EventHandler styleIndexChanged;
         public frmReturnCodeByBill()
         {
             InitializeComponent();
@@ -81,7 +82,8 @@ namespace BarCode
                 cbReportStyle.Items.Add(new ComboxItem { Text = styles[v], Value = v.ToString() });
             }
             cbReportStyle.Items.Add(new ComboxItem { Text = "编辑样式", Value = "EDIT" });
-            cbReportStyle.SelectedIndexChanged += new EventHandler((s, e) =>
+            cbReportStyle.SelectedIndexChanged -= styleIndexChanged;
+            styleIndexChanged = new EventHandler((s, e) =>
             {
                 var item = cbReportStyle.SelectedItem as ComboxItem;
                 if (item == null)
@@ -115,6 +117,7 @@ namespace BarCode
                     dia.ShowDialog();
                 }
             });
+            cbReportStyle.SelectedIndexChanged += styleIndexChanged;
             if (cbReportStyle.Items.Count > 0)
             {
                 cbReportStyle.SelectedIndex = 0;
