@@ -160,6 +160,16 @@ namespace BarCode.Tests
             }, Answer(sheet, null, text => progress = text));
             Assert.EndsWith("导入失败以下数据列不存在->配件名称", progress);
             Assert.Equal(0L, Session.Scalar("SELECT count(*) FROM import_parts WHERE code = 'IMP-101'"));
+
+            // the rows are saved as .xls only; another type ends the progress window with nothing written
+            string other = Path.Combine(Folder, "result-" + Guid.NewGuid().ToString("N") + ".txt");
+            Ui.Run(() =>
+            {
+                FrmImportBase form = OpenImport("配件档案");
+                Click(form, "tsb_Excel");
+                Click(form, "tsb_save");
+            }, Answer(sheet, other));
+            Assert.False(File.Exists(other));
         }
     }
 }
