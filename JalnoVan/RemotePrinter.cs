@@ -2,6 +2,7 @@ using Client.BELROBEX.Cmd;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using XFrame.Data;
@@ -194,15 +195,12 @@ namespace JalnoVan
 					ShowMessage("未建立任何远程监听连接~~~");
 					return;
 				}
-				// Snapshot under the lock so messages are raised without holding it.
-				list = new List<RemoteConnection>(cons.Values);
+				// Snapshot under the lock so messages are raised without holding it; a null entry is a connection
+				// still being created.
+				list = cons.Values.Where(c => c != null).ToList();
 			}
 			foreach (RemoteConnection item in list)
 			{
-				if (item == null)
-				{
-					continue;
-				}
 				ShowMessage($"订阅头:{item.Filter},状态:{(item.IsStart ? "正常" : "异常")},连接次数:{item.RestCount},主机:{item.Host},ClientId:{item.ClientId},模式:{item.Mode}");
 			}
 		}
@@ -220,15 +218,12 @@ namespace JalnoVan
 						ShowMessage("未建立任何远程监听连接~~~");
 						return;
 					}
-					// Reconnects run outside the lock since each can block on the broker.
-					list = new List<RemoteConnection>(cons.Values);
+					// Reconnects run outside the lock since each can block on the broker; a null entry is a
+					// connection still being created.
+					list = cons.Values.Where(c => c != null).ToList();
 				}
 				foreach (RemoteConnection item in list)
 				{
-					if (item == null)
-					{
-						continue;
-					}
 					item.RestConn();
 					ShowMessage($"订阅头:{item.Filter},状态:{(item.IsStart ? "正常" : "异常")},连接次数:{item.RestCount},主机:{item.Host},ClientId:{item.ClientId}");
 				}
