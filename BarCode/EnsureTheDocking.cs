@@ -229,7 +229,7 @@ namespace BarCode
         {
             // The row button clears all other checks so that BtnAdd exports exactly this one
             // document.
-            if (gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
+            if (e.RowIndex >= 0 && gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
             {
                 for (int i = 0; i < gvDetail.Rows.Count; i++)
                 {
@@ -476,6 +476,10 @@ namespace BarCode
                 {
                     MessageBox.Show("开票成功");
                     BtnSerch_Click(null, null);
+                }
+                else
+                {
+                    MessageBox.Show(response.Message);
                 }
             }
             else

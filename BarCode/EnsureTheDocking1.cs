@@ -1271,7 +1271,7 @@ namespace BarCode
         {
             // The button column saves just the clicked row with the details from the customer
             // dialog. A checkbox click only refreshes the totals.
-            if (gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
+            if (e.RowIndex >= 0 && gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
             {
                 for (int i = 0; i < gvDetail.Rows.Count; i++)
                 {
@@ -1523,6 +1523,7 @@ namespace BarCode
                     BtnSerch_Click(null, null);
                     return;
                 }
+                MessageBox.Show(re.Message);
             }
             else
             {

@@ -25,9 +25,9 @@ namespace BarCode
             if (resp.State <= 0) return false;
 
             var table = resp.GetResultItemValue("table") as DataTable;
+            lvStyles.Items.Clear();
             if (table == null || table.Rows.Count == 0) return false;
 
-            lvStyles.Items.Clear();
             lvStyles.Tag = table;
 
             lvStyles.Groups.Clear();

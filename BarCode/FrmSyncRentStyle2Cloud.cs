@@ -142,15 +142,20 @@ namespace BarCode
                 sr = new StiReport();
                 sr.Load(fi.FullName);
                 // The template is loaded and saved again through StiReport, and the bytes are sent
-                // as a UTF-8 string. Each reply is stored in resp and otherwise unused, so a
-                // failed upload is not reported.
+                // as a UTF-8 string. A failed upload is reported and ends the sync.
                 rp.SetParameter("stylecontext", Encoding.UTF8.GetString(sr.SaveToByteArray()));
                 sr.Dispose();
                 resp = dcsc.Entrance(rp);
+                if (resp.State <= 0)
+                {
+                    this.btnDownload.Enabled = true;
+                    MessageBox.Show(resp.Message, "私有模板同步失败");
+                    return;
+                }
             }
 
             // The completion message is shown and the window closes after every checked item has
-            // been tried, whatever the replies were.
+            // been uploaded.
             this.btnDownload.Enabled = true;
             MessageBox.Show("同步完成", "私有模板同步完成");
             this.Close();

@@ -104,9 +104,15 @@ namespace BarCode
                 request.SetParameter("stylecontext", Encoding.UTF8.GetString(report.SaveToByteArray()));
                 report.Dispose();
                 response = caller.Entrance(request);
+                if (response.State <= 0)
+                {
+                    this.btnDownload.Enabled = true;
+                    MessageBox.Show(response.Message, "系统样式同步失败");
+                    return;
+                }
             }
-            // The button is enabled again only when the loop finishes; an exception from Load or
-            // Entrance leaves it disabled.
+            // The button is enabled again when the loop finishes or an upload fails; an exception
+            // from Load or Entrance leaves it disabled.
             this.btnDownload.Enabled = true;
             MessageBox.Show("同步完成", "系统样式同步完成");
             this.Close();

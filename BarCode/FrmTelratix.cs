@@ -721,10 +721,10 @@ namespace BarCode
                             cpsl = row3["trx_qty"].ToDecimal() * znum,
                             cpdj = row3["trx_price"].ToDecimal(),
                             hsdj = row3["trx_price"].ToDecimal(),
-                            bhsje = amt2,
-                            se = amt2 * 0.16M,
+                            bhsje = Math.Round(amt2 / (1 + row3["taxrate"].ToDecimal()), 2),
+                            se = amt2 - Math.Round(amt2 / (1 + row3["taxrate"].ToDecimal()), 2),
                             hsje = amt2,
-                            sl = 0.16M,
+                            sl = row3["taxrate"].ToDecimal(),
                             zkl = 1,
                             cpy =row3["cpy"].ToDecimal(),
                             tax_categorycode = row3["tax_fenleima"].IfNull(), //开票方项目编码

@@ -939,7 +939,7 @@ namespace BarCode {
         /// the checkboxes.
         /// </summary>
         private void gvDetail_CellContentClick(object sender, DataGridViewCellEventArgs e) {
-            if (gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption")) {
+            if (e.RowIndex >= 0 && gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption")) {
                 DataTable tb = gvDetail.DataSource as DataTable;
                 gvDetail_Print(tb.Select(string.Format("detailId={0}", _c.ToInt(gvDetail.Rows[e.RowIndex].Cells["detailId"].Value))).CopyToDataTable());
             }

@@ -941,7 +941,7 @@ namespace BarCode
         }
         private void gvDetail_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
+            if (e.RowIndex >= 0 && this.gvDetail.Columns[e.ColumnIndex].Name.Equals("gvOption"))
             {
                 var dt = this.gvDetail.DataSource as DataTable;
                 gvDetail_Print(dt.Select(string.Format("detailId={0}", StringUtil._c.ToInt(this.gvDetail.Rows[e.RowIndex].Cells["detailId"].Value))).CopyToDataTable());

@@ -289,7 +289,7 @@ namespace JalnoVan
 		}
 
 		/// <summary>
-		/// Safe to call repeatedly; con is cleared after closing. _isConn is not reset here.
+		/// Safe to call repeatedly; con is cleared after closing and _isConn reset, so Listen subscribes again.
 		/// </summary>
 		public void StopListen()
 		{
@@ -298,6 +298,7 @@ namespace JalnoVan
 				con.CloseConnection();
 				con = null;
 			}
+			_isConn = false;
 		}
 	}
 }

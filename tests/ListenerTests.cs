@@ -75,7 +75,7 @@ namespace BarCode.Tests
             var events = new BlockingCollection<string>();
             PaymentNotification payment = new PaymentNotification();
             payment.OnReceiveEvent += events.Add;
-            Assert.Equal(topic, payment.Listen(new JObject
+            string settings = new JObject
             {
                 ["r"] = "MQ==",
                 ["topic_name"] = topic,
@@ -85,13 +85,19 @@ namespace BarCode.Tests
                 ["password"] = "",
                 ["voice_account_remind"] = "1",
                 ["speech_domain"] = "speech.local"
-            }.ToString()));
+            }.ToString();
+            Assert.Equal(topic, payment.Listen(settings));
             try
             {
                 Publish("/topic/" + topic, "{\"doc_type\":\"SS\",\"doc_docno\":\"SS20240012\",\"money\":\"1280.00\",\"cust_name\":\"城东汽修厂\",\"chain_name\":\"星河汽配总店\"}");
                 string nl = Environment.NewLine;
                 Assert.Equal("星河汽配总店" + nl + nl + " 销售单0012 1280.00" + nl + nl + " 客户：城东汽修厂"
                     + "&_&城东汽修厂在星河汽配总店 销售单0,0,1,2,支付成功。到账金额1280.00&_&speech.local", WaitFor(events, e => true));
+                // stopped, the listener subscribes again
+                payment.StopListen();
+                Assert.Equal(topic, payment.Listen(settings));
+                Publish("/topic/" + topic, "{\"doc_type\":\"AP\",\"money\":\"已到账\"}");
+                Assert.Contains("收款码牌", WaitFor(events, e => true));
             }
             finally
             {

@@ -91,14 +91,25 @@ namespace BarCode.Tests
             string file = StyleFile("part", "上传测试标签");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, "title=上传测试标签\nshow=code\n");
+            Action upload = () =>
+            {
+                Form form = OpenMenu("BarCode.FrmSyncStyle2Cloud");
+                Check(form, "上传测试标签");
+                Ui.Find<Button>(form, "btnDownload").PerformClick();
+            };
             try
             {
-                Ui.Run(() =>
+                // a template the server refuses to store is reported, not called synced
+                Session.Scalar("ALTER TABLE system_print_styles ADD CONSTRAINT refused CHECK (stylename <> '上传测试标签') NOT VALID");
+                try
                 {
-                    Form form = OpenMenu("BarCode.FrmSyncStyle2Cloud");
-                    Check(form, "上传测试标签");
-                    Ui.Find<Button>(form, "btnDownload").PerformClick();
-                }, SignIn4Sync(true));
+                    Assert.Contains("refused", Assert.Single(Ui.Run(upload, SignIn4Sync(true)).Messages));
+                }
+                finally
+                {
+                    Session.Scalar("ALTER TABLE system_print_styles DROP CONSTRAINT refused");
+                }
+                Ui.Run(upload, SignIn4Sync(true));
             }
             finally
             {
@@ -172,6 +183,16 @@ namespace BarCode.Tests
             Assert.Equal(new[] { "确定要从云端中删除所选的私有模板吗？" }, ui.Messages);
             Assert.Equal(0L, Session.Scalar("SELECT count(*) FROM rent_print_styles WHERE stylename = '星河配件标签'"));
             Assert.Equal(1L, Session.Scalar("SELECT count(*) FROM rent_print_styles WHERE rentid = 2"));
+            // the list of a rent whose last template is deleted is emptied
+            Ui.Run(() =>
+            {
+                PrintMenu main = (PrintMenu)Program.CreateMainForm(new[] { "c5d7e9f1a3b5c7d9e1f3a5b7c9d1e3f5", "201" });
+                main.Show();
+                Form form = main.OpenMenu(main.Menus.Single(m => m.FormName == "BarCode.FrmSyncRentStyle"));
+                Check(form, "华南配件标签");
+                Click(Ui.Find<LinkLabel>(form, "lblDelete"));
+                Assert.Empty(Ui.Find<ListView>(form, "lvStyles").Items);
+            });
         }
 
         [Fact]

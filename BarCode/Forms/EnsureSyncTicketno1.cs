@@ -101,7 +101,7 @@ namespace BarCode.Forms
                 batchTimes = (int)Math.Ceiling(pageRatio);
                 progressBar1.Maximum = Rcount < batchCount ? batchCount : Rcount;
                 //1.循环10次同步一次并更新状态
-                const string detailSql = "SELECT [id]\r\n                                                              ,[xtlsh]\r\n                                                              ,[rid]\r\n                                                              ,[cid]\r\n                                                              ,[xsdh]\r\n                                                              ,[khmc]\r\n                                                              ,[tax_number]\r\n                                                              ,[invoiceamt]\r\n                                                              ,CONVERT(varchar, billdate, 120) as billdate\r\n                                                              ,[iscpy]    \r\n                                                              ,[docid]\r\n                                                              ,[doctype]\r\n                                                              ,[docdetailid]\r\n                                                              ,[prodid]\r\n                                                              ,[qty]\r\n                                                              ,[price]\r\n                                                              ,[taxrate]\r\n                                                              ,[taxtype]\r\n                                                              ,[tlamt]\r\n                                                          FROM [tab_taxbill] where  tax_number='{0}' and docid>0 and doctype<>''  and xsdh<>''";
+                const string detailSql = "SELECT [id]\r\n                                                              ,[xtlsh]\r\n                                                              ,[rid]\r\n                                                              ,[cid]\r\n                                                              ,[xsdh]\r\n                                                              ,[khmc]\r\n                                                              ,[tax_number]\r\n                                                              ,[invoiceamt]\r\n                                                              ,CONVERT(varchar, billdate, 120) as billdate\r\n                                                              ,[iscpy]    \r\n                                                              ,[docid]\r\n                                                              ,[doctype]\r\n                                                              ,[docdetailid]\r\n                                                              ,[prodid]\r\n                                                              ,[qty]\r\n                                                              ,[price]\r\n                                                              ,[taxrate]\r\n                                                              ,[taxtype]\r\n                                                              ,[tlamt]\r\n                                                          FROM [tab_taxbill] where  tax_number='{0}' and syncState<>1 and rid={1} and cid={2} and docid>0 and doctype<>''  and xsdh<>''";
 
                 DataTable dtDetail = new DataTable();
                 // CurrentRows is the index in dtExecute of the next tax number to send.
@@ -124,7 +124,7 @@ namespace BarCode.Forms
                         taxNumbers.Add(_c.IfNull(dr["tax_number"]).Trim());
                         // Single quotes are doubled before the tax number is placed inside the SQL
                         // string literal.
-                        dtDetail = dbHelper.ExecuteDataTable((string.Format(detailSql, _c.IfNull(dr["tax_number"]).Trim().Replace("'", "''"))));
+                        dtDetail = dbHelper.ExecuteDataTable((string.Format(detailSql, _c.IfNull(dr["tax_number"]).Trim().Replace("'", "''"), AppUtil.CurrentRentId, AppUtil.CurrentChainId)));
                         if (dtDetail != null && dtDetail.Rows.Count > 0)
                         {
                             foreach (DataRow drTax in dtDetail.Rows)
@@ -155,7 +155,7 @@ namespace BarCode.Forms
                         SuccessCount += taxNumbers.Count;
                         // Builds an IN list with doubled quotes. For example, A and B's become
                         // ('A','B''s').
-                        string updateSql = string.Format("update tab_taxbill set syncState=1,syncDate=getdate() where tax_number in ('{0}')", string.Join("','", taxNumbers.Select(t => t.Replace("'", "''")).ToArray()));
+                        string updateSql = string.Format("update tab_taxbill set syncState=1,syncDate=getdate() where tax_number in ('{0}') and rid={1} and cid={2}", string.Join("','", taxNumbers.Select(t => t.Replace("'", "''")).ToArray()), AppUtil.CurrentRentId, AppUtil.CurrentChainId);
                         i = dbHelper.Execute(updateSql);
                     }
 
