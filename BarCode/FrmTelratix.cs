@@ -709,6 +709,8 @@ namespace BarCode
                         // return gives -30.00. It is added to the header total, so AMT ends as the
                         // signed sum of all lines.
                         decimal amt2 = row3["trx_qty"].ToDecimal() * row3["trx_price"].ToDecimal() * znum;
+                        decimal taxRate = row3["taxrate"].ToDecimal();
+                        decimal amtNoTax = Math.Round(amt2 / (1 + taxRate), 2);
 
                         item.AMT += amt2;
 
@@ -721,10 +723,10 @@ namespace BarCode
                             cpsl = row3["trx_qty"].ToDecimal() * znum,
                             cpdj = row3["trx_price"].ToDecimal(),
                             hsdj = row3["trx_price"].ToDecimal(),
-                            bhsje = Math.Round(amt2 / (1 + row3["taxrate"].ToDecimal()), 2),
-                            se = amt2 - Math.Round(amt2 / (1 + row3["taxrate"].ToDecimal()), 2),
+                            bhsje = amtNoTax,
+                            se = amt2 - amtNoTax,
                             hsje = amt2,
-                            sl = row3["taxrate"].ToDecimal(),
+                            sl = taxRate,
                             zkl = 1,
                             cpy =row3["cpy"].ToDecimal(),
                             tax_categorycode = row3["tax_fenleima"].IfNull(), //开票方项目编码
